@@ -1,0 +1,29 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class ColumnDropThis : MonoBehaviour
+{
+	private int i = 0;
+
+	/// <summary>
+	/// The column drops 47 frames by 0.05 each, about 2.35 units. The yield hands back a Type, so
+	/// each step waits only one ordinary frame.
+	/// </summary>
+	public virtual IEnumerator DropIt()
+	{
+		for(i = 0; i <= 46; i++)
+		{
+			var temp1 = transform.position.y - (0.05f);
+			var temp2 = transform.position;
+			temp2.y = temp1;
+			transform.position = temp2;
+			yield return typeof(WaitForEndOfFrame);
+		}
+	}
+
+	public virtual void Reset()
+	{
+	}
+
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+using System.Collections;
+[System.Serializable]
+public class DropThis : MonoBehaviour {
+	public DropThis () {
+	}
+
+	public int Bottom;
+
+	public IEnumerator  DropIt () {
+		// The loop runs while y >= Bottom, so it ends up to one step below Bottom (0.1 here, 0.05
+		// in DropItSlow). Speed is per frame.
+		while(transform.position.y >= Bottom) {
+			float Temp024 = transform.position.y - 0.1f;
+			Vector3 temp25 = transform.position;
+			temp25.y = Temp024;
+			transform.position = temp25;
+			yield return null;
+		}
+	}
+
+	public IEnumerator  DropItSlow () {
+		while(transform.position.y >= Bottom) {
+			float Temp025 = transform.position.y - 0.05f;
+			Vector3 temp26 = transform.position;
+			temp26.y = Temp025;
+			transform.position = temp26;
+			yield return null;
+		}
+	}
+
+	public void  Reset () {
+	}
+
+	public void Main() {
+	}
+}

@@ -1,0 +1,81 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class MapScreen : MonoBehaviour
+{
+	private int LevelReached;
+	private GUILayer test;
+	private bool ButtonPressed;
+	private string pop;
+
+	public Transform LoadingSign;
+	public Transform InstructionsSign;
+	public Transform MoveOnText;
+
+	public virtual void Start()
+	{
+		// Alpha 0 keeps the button invisible until the check below.
+		guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0f);
+		// LevelReached is fixed at 23 here, so the half-alpha branch is always taken.
+		LevelReached = 23;
+		if (LevelReached >= 22)
+		{
+			guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
+		}
+		else
+		{
+			UnityEngine.Object.Destroy(gameObject);
+		}
+	}
+
+	public virtual IEnumerator SlideLoadSign()
+	{
+		int num = 1;
+		Vector3 position = MoveOnText.transform.position;
+		float num2 = num;
+		position.y = num2;
+		MoveOnText.transform.position = position;
+		// 20 steps of 0.05 move each sign 1 unit. Instructions go up first, then Loading comes
+		// down, and only then does the map load.
+		for (int i = 0; i <= 19; i++)
+		{
+			float num3 = InstructionsSign.transform.position.y + 0.05f;
+			Vector3 position2 = InstructionsSign.transform.position;
+			float num4 = num3;
+			position2.y = num4;
+			InstructionsSign.transform.position = position2;
+			yield return typeof(WaitForEndOfFrame);
+		}
+		for (int j = 0; j <= 19; j++)
+		{
+			float num5 = LoadingSign.transform.position.y - 0.05f;
+			Vector3 position3 = LoadingSign.transform.position;
+			float num6 = num5;
+			position3.y = num6;
+			LoadingSign.transform.position = position3;
+			yield return typeof(WaitForEndOfFrame);
+		}
+		Application.LoadLevel("Group2Map");
+	}
+
+	public virtual void Update()
+	{
+		// pop keeps the last name hit even after the pointer leaves. ButtonPressed stops a second
+		// press from starting another load.
+		if (test.HitTest(Input.mousePosition) != null)
+		{
+			pop = test.HitTest(Input.mousePosition).name;
+		}
+		if (Input.GetMouseButtonDown(0) && pop == "GUI-iOS-MapArrowRightFrost" && !ButtonPressed)
+		{
+			ButtonPressed = true;
+			base.StartCoroutine(this.SlideLoadSign());
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
