@@ -29,7 +29,7 @@ public class PointSpinAway : MonoBehaviour
       }     
    }
   
-   IEnumerator SpinAway()
+   public IEnumerator SpinAway()
    {
       while (transform.position.y <= 30)
       {

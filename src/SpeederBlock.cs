@@ -22,7 +22,7 @@ public class SpeederBlock : MonoBehaviour
    /// <summary>
    /// Alternates the two textures every 0.1 s for as long as Anim is true.
    /// </summary>
-   IEnumerator FlipFlop()
+   public IEnumerator FlipFlop()
    {      
       while (Anim == true)
       {

@@ -23,7 +23,7 @@ public class SpinGUIDiamonds : MonoBehaviour
       if (GlobalVars.DiamondsRemaining[GlobalVars.CurrentLevel] == 0) renderer.material.mainTexture = ZeroRemaining;
    }
    
-   IEnumerator SpinAway()
+   public IEnumerator SpinAway()
    {
       var StartY = transform.position.y;
    
