@@ -221,8 +221,8 @@ public void Start (){
 	}
 
 /// <summary>
-/// Main is never called by Unity itself; the tables below are filled only if something calls it
-/// explicitly.
+/// Main is UnityScript's load-time code: Unity runs it when the object is loaded, after Awake,
+/// and it fills the tables below.
 /// </summary>
 public void Main (){
 	// Both per-level arrays become aliases of the base tables, not copies.

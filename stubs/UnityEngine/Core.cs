@@ -221,7 +221,10 @@ namespace UnityEngine
 		{
 			waitFor = null;
 			resumeTime = 0;
-			if (!routine.MoveNext())
+			bool more;
+			try { more = routine.MoveNext(); }
+			catch (Exception e) { Engine.Report(owner, "coroutine", e); more = false; }
+			if (!more)
 			{
 				done = true;
 				Engine.Routines.Remove(this);
@@ -259,6 +262,10 @@ namespace UnityEngine
 
 		public static void Print(string line) => Output(line);
 
+		/// <summary>As Unity's console does, a script's exception is logged and the game goes on.</summary>
+		internal static void Report(MonoBehaviour b, string where, Exception e) =>
+			Print($"[error] {b.GetType().Name}.{where} on {b.name}: {e.GetType().Name}: {e.Message}");
+
 		/// <summary>Takes a built object out of the scene, to serve as a prefab for Instantiate.</summary>
 		public static void MakeAsset(GameObject go)
 		{
@@ -287,8 +294,10 @@ namespace UnityEngine
 				args = null;
 			}
 			if (m == null) return false;
-			object result = m.Invoke(b, args);
-			if (result is IEnumerator e) b.StartCoroutine(e);
+			object result;
+			try { result = m.Invoke(b, args); }
+			catch (TargetInvocationException e) { Report(b, message, e.InnerException); return true; }
+			if (result is IEnumerator e2) b.StartCoroutine(e2);
 			return true;
 		}
 

@@ -1,0 +1,133 @@
+// The build's scene list, and the builder that lays out a scene's objects when the engine loads it,
+// as a Unity scene file would: the scripts' objects, the objects their fields name, the GUI elements
+// their hit tests compare, and named placeholders for art and sound. No Unity scene files.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+static class Scenes
+{
+	public static readonly string[] List = new[] { "Splash", "LevelSelect", "GameStart", "Group1Intro", "Group2Intro", "Group3Intro", "MapScene", "Group2Map" }
+		.Concat(Enumerable.Range(1, 3).SelectMany(g => Enumerable.Range(0, 10).Select(i => $"{g}-{i}")))
+		.Concat(new[] { "Coins", "GameComplete" }).ToArray();
+
+	/// <summary>
+	/// Each scene's layout, a token an object: <c>Name:Script+Script#Tag</c> (a lone script name
+	/// names its object), <c>$Name</c> a GUI text, <c>@Name</c> a GUI texture, <c>!</c> before a
+	/// prefab, and <c>Field=Object</c> the object that a field of that name points at.
+	/// </summary>
+	static readonly Dictionary<string, string> Layouts = new Dictionary<string, string>
+	{
+		["Splash"] = "GlobalVars SplashMenu $GUIStartSignText @GUISplashLogo",
+		["LevelSelect"] = "LevelSelector",
+		["GameStart"] = "TitleMenu",
+		["MapScene"] = "GUIMapScene GUIMapThemes",
+		["Group2Map"] = "MapScreen @GUI-iOS-MapArrowRightFrost",
+		["Coins"] = "GUICoins GUICoinsThemes",
+		["GameComplete"] = "GUIGameComplete",
+	};
+
+	const string Intro = "Island_Intro OpeningScenePlayerJump";
+
+	const string Island = "Ball:PlayerInputs#Player Countdown GUIPauseButton DrownZone";
+
+	static Dictionary<string, GameObject> made;
+	static Dictionary<string, string> aliases;
+	static int cells;
+
+	public static void Build(string scene)
+	{
+		made = new Dictionary<string, GameObject>();
+		aliases = new Dictionary<string, string>();
+		cells = 0;
+		var assets = new List<GameObject>();
+		GameObject camera = Make("Main Camera", false, "MainCamera");
+		camera.AddComponent<Camera>();
+		camera.AddComponent<GUILayer>();
+		string layout = Layouts.TryGetValue(scene, out string l) ? l : scene.EndsWith("Intro") ? Intro : scene.Contains('-') ? Island : "";
+		foreach (string token in layout.Split(' ', StringSplitOptions.RemoveEmptyEntries))
+		{
+			if (token.Contains('=')) { aliases[token.Split('=')[0]] = token.Split('=')[1]; continue; }
+			if (token[0] == '$' || token[0] == '@') { Make(token.Substring(1), token[0] == '$'); continue; }
+			string body = token.TrimStart('!');
+			string tag = body.Contains('#') ? body.Split('#')[1] : "Untagged";
+			body = body.Split('#')[0];
+			string name = body.Split(':')[0];
+			string[] scripts = body.Contains(':') ? body.Split(':')[1].Split('+') : ScriptType(name) != null ? new[] { name } : new string[0];
+			GameObject go = made.TryGetValue(name, out GameObject found) ? found : Make(name, scripts.Any(s => TextScripts.Contains(s)), tag);
+			foreach (string s in scripts) go.AddComponent(ScriptType(s));
+			if (token[0] == '!') assets.Add(go);
+		}
+		for (bool more = true; more;)
+		{
+			more = false;
+			foreach (MonoBehaviour b in made.Values.ToList().SelectMany(o => o.Components.OfType<MonoBehaviour>()).ToList())
+				more |= Wire(b);
+		}
+		foreach (GameObject go in made.Values)
+			go.collider.isTrigger = go.Components.OfType<MonoBehaviour>().Any(b => b.GetType().GetMethod("OnTriggerEnter", Flags) != null || b.GetType().GetMethod("OnTriggerExit", Flags) != null);
+		assets.ForEach(Engine.MakeAsset);
+	}
+
+	const BindingFlags Flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+	static readonly HashSet<string> TextScripts = new HashSet<string> { "GUIHUDDiamondsRemaining", "TimeRemainingDisplay" };
+	static readonly HashSet<string> TextNames = new HashSet<string> { "BestScore", "BestScoreTitle", "Instructions1", "Instructions2", "MapName" };
+	static readonly Assembly Game = typeof(GlobalVars).Assembly;
+
+	static Type ScriptType(string name) => Game.GetType(name);
+
+	/// <summary>A scene object with the parts a scene object of the game carries, and a GUI element in a screen cell of its own.</summary>
+	static GameObject Make(string name, bool text, string tag = "Untagged")
+	{
+		var go = new GameObject(name) { tag = tag };
+		go.AddComponent<AudioSource>().clip = new AudioClip { name = name + " sound" };
+		go.AddComponent<Renderer>();
+		go.AddComponent<Animation>();
+		go.AddComponent<Collider>();
+		go.AddComponent<Rigidbody>();
+		int cell = cells++;
+		float x = 8 + cell % 16 * 64, y = 8 + cell / 16 * 24;
+		if (text || name.Contains("Text") || TextNames.Contains(name)) go.AddComponent<GUIText>().pixelOffset = new Vector2(x + 30, y + 10);
+		else go.AddComponent<GUITexture>().pixelInset = new Rect(x, y, 56, 20);
+		made[name] = go;
+		return go;
+	}
+
+	/// <summary>Points a behaviour's unset public fields at the scene's parts, as a scene file would; true when it made new objects.</summary>
+	static bool Wire(MonoBehaviour b)
+	{
+		bool madeNew = false;
+		foreach (FieldInfo f in b.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+		{
+			Type t = f.FieldType;
+			if (f.DeclaringType.Assembly != Game || t.IsValueType || t.IsArray || t == typeof(string) || f.GetValue(b) != null) continue;
+			string name = aliases.TryGetValue(f.Name, out string alias) ? alias : f.Name;
+			if (t == typeof(Transform) || t == typeof(GUIText) || t == typeof(GUITexture) || t == typeof(GameObject))
+			{
+				if (!made.TryGetValue(name, out GameObject go)) { go = Make(name, t == typeof(GUIText)); madeNew = true; }
+				f.SetValue(b, t == typeof(GameObject) ? go : t == typeof(Transform) ? go.transform : (object)(go.GetComponent(t) ?? go.AddComponent(t)));
+			}
+			else if (typeof(Component).IsAssignableFrom(t))
+			{
+				Component c = made.Values.Select(o => o.GetComponent(t)).FirstOrDefault(x => x != null);
+				if (c == null)
+				{
+					GameObject go = made.TryGetValue(name, out GameObject g) ? g : Make(name, TextScripts.Contains(t.Name));
+					c = go.AddComponent(t);
+					madeNew = true;
+				}
+				f.SetValue(b, c);
+			}
+			else if (typeof(UnityEngine.Object).IsAssignableFrom(t))
+			{
+				var asset = (UnityEngine.Object)Activator.CreateInstance(t);
+				asset.name = f.Name;
+				f.SetValue(b, asset);
+			}
+			else if (t == typeof(GUIStyle)) f.SetValue(b, new GUIStyle());
+		}
+		return madeNew;
+	}
+}
