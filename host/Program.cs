@@ -145,7 +145,9 @@ static class Commands
 		foreach (GameObject go in Engine.Objects.Where(o => o.active))
 		{
 			if (go.guiText is GUIText t && !string.IsNullOrEmpty(t.text)) Console.WriteLine($"  text {go.name}: {t.text.Replace("\n", " / ")}");
-			else if (go.tag != "Untagged") Console.WriteLine($"  {go.tag} {go.name} at {go.transform.position}");
+			else if (go.guiTexture?.texture != null) Console.WriteLine($"  {go.name} shows {go.guiTexture.texture.name}");
+			else if (go.renderer.material.mainTexture != null) Console.WriteLine($"  {go.name} looks {go.renderer.material.mainTexture.name}");
+			if (go.tag != "Untagged") Console.WriteLine($"  {go.tag} {go.name} at {go.transform.position}");
 		}
 	}
 }

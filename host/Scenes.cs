@@ -16,13 +16,14 @@ static class Scenes
 	/// <summary>
 	/// Each scene's layout, a token an object: <c>Name:Script+Script#Tag</c> (a lone script name
 	/// names its object), <c>$Name</c> a GUI text, <c>@Name</c> a GUI texture, <c>!</c> before a
-	/// prefab, and <c>Field=Object</c> the object that a field of that name points at.
+	/// prefab, <c>~</c> before an object inactive at the start, <c>^Parent</c> after a child, and <c>Field=Object</c> the object that a field of that name points at.
 	/// </summary>
 	static readonly Dictionary<string, string> Layouts = new Dictionary<string, string>
 	{
 		["Splash"] = "GlobalVars SplashMenu $GUIStartSignText @GUISplashLogo",
 		["LevelSelect"] = "LevelSelector",
-		["GameStart"] = "TitleMenu",
+		["GameStart"] = "TitleMenu GUIStartLogo SparkleYield Seagull:SeagullYield LiteButton=Buy LiteStrip=BuyStrip ~@Buy ~@BuyStrip ~@PreviousButton ~@HomeButton"
+			+ " @GUINew @GUIContinue @GUIYes @GUINo @GUIEasy @GUINormal @GUIExpert @GUIJoypad @GUITouch @GUITilt @Twitter @Web @Facebook",
 		["MapScene"] = "GUIMapScene GUIMapThemes",
 		["Group2Map"] = "MapScreen @GUI-iOS-MapArrowRightFrost",
 		["Coins"] = "GUICoins GUICoinsThemes",
@@ -31,7 +32,17 @@ static class Scenes
 
 	const string Intro = "Island_Intro OpeningScenePlayerJump";
 
-	const string Island = "Ball:PlayerInputs#Player Countdown GUIPauseButton DrownZone";
+	const string Island = "Ball:PlayerInputs+PlayerSwipe+GroundedJumper+JumpNudger#Player BallNoises:BallRollingNoiseFunctions Countdown GUIPauseButton DrownZone"
+		+ " Camera:CameraFollow TimeRemaining:TimeRemainingDisplay HudDiamonds:GUIHUDDiamondsRemaining GUIHud GUIHudBR HudOverlay GUICountdownSignNumber"
+		+ " GroundMarker Letterbox JoyStick:JoyPad+GUIJoyPad @JoystickUp^JoyStick @JoystickDown^JoyStick @JoystickLeft^JoyStick @JoystickRight^JoyStick"
+		+ " @JoystickBrake^JoyStick Sign:DemoObjectScript#DemoSign"
+		+ " GUIPauseButton.HomeButton=PauseHomeButton GUIPauseButton.MapButton=PauseMapButton GUIPauseButton.AudioButton=PauseAudioButton"
+		+ " GUIPauseButton.SensitivityButton=PauseSensitivityButton GUIPauseButton.SensitivityButtonPressed=PauseSensitivityButtonPressed"
+		+ " PauseButton=GUI-PauseButton PauseButtonPressed=GUI-PauseButtonPressed"
+		+ " GUITimesUp.HomeButton=RetryHomeButton GUITimesUp.MapButton=RetryMapButton GUITimesUp.RetrySign=GUI-iOS-RetrySign"
+		+ " GUIGameOver.HomeButton=GameOverHomeButton GUIGameOver.MapButton=GameOverMapButton GUIGameOver.RetrySign=GUIGameOverRetrySign"
+		+ " Diamond1:Diamond#Diamond Diamond2:Diamond#Diamond Diamond3:Diamond#Diamond Emerald:Emerald#Bonus"
+		+ " !Sprinkle:DiamondParticles !SpinGUI:SpinGUIDiamonds !BonusPoints:PointSpinAway !ripple:Ripple";
 
 	static Dictionary<string, GameObject> made;
 	static Dictionary<string, string> aliases;
@@ -43,15 +54,21 @@ static class Scenes
 		aliases = new Dictionary<string, string>();
 		cells = 0;
 		var assets = new List<GameObject>();
-		GameObject camera = Make("Main Camera", false, "MainCamera");
+		GameObject camera = Make("Camera", false, "MainCamera");
 		camera.AddComponent<Camera>();
 		camera.AddComponent<GUILayer>();
 		string layout = Layouts.TryGetValue(scene, out string l) ? l : scene.EndsWith("Intro") ? Intro : scene.Contains('-') ? Island : "";
 		foreach (string token in layout.Split(' ', StringSplitOptions.RemoveEmptyEntries))
 		{
 			if (token.Contains('=')) { aliases[token.Split('=')[0]] = token.Split('=')[1]; continue; }
-			if (token[0] == '$' || token[0] == '@') { Make(token.Substring(1), token[0] == '$'); continue; }
-			string body = token.TrimStart('!');
+			string body = token.TrimStart('!', '~').Split('^')[0];
+			if (body[0] == '$' || body[0] == '@')
+			{
+				GameObject element = Make(body.Substring(1), body[0] == '$');
+				element.active = token[0] != '~';
+				if (token.Contains('^')) element.transform.parent = made[token.Split('^')[1]].transform;
+				continue;
+			}
 			string tag = body.Contains('#') ? body.Split('#')[1] : "Untagged";
 			body = body.Split('#')[0];
 			string name = body.Split(':')[0];
@@ -59,6 +76,7 @@ static class Scenes
 			GameObject go = made.TryGetValue(name, out GameObject found) ? found : Make(name, scripts.Any(s => TextScripts.Contains(s)), tag);
 			foreach (string s in scripts) go.AddComponent(ScriptType(s));
 			if (token[0] == '!') assets.Add(go);
+			go.active = token[0] != '~';
 		}
 		for (bool more = true; more;)
 		{
@@ -69,6 +87,19 @@ static class Scenes
 		foreach (GameObject go in made.Values)
 			go.collider.isTrigger = go.Components.OfType<MonoBehaviour>().Any(b => b.GetType().GetMethod("OnTriggerEnter", Flags) != null || b.GetType().GetMethod("OnTriggerExit", Flags) != null);
 		assets.ForEach(Engine.MakeAsset);
+		if (made.TryGetValue("Ball", out GameObject ball)) BuildIsland(scene, ball.GetComponent<PlayerInputs>());
+	}
+
+	/// <summary>The island builder: one layout for all thirty islands, named and numbered from the game's own tables.</summary>
+	static void BuildIsland(string scene, PlayerInputs player)
+	{
+		player.LevelName = (string)typeof(GlobalVars).GetField("Name" + scene.Replace('-', '_')).GetValue(null);
+		player.LevelTime = 60;
+		player.StartY = 2;
+		player.speed = 100;
+		int i = 0;
+		foreach (GameObject gem in GameObject.FindGameObjectsWithTag("Diamond").Concat(GameObject.FindGameObjectsWithTag("Bonus")))
+			gem.transform.position = new Vector3(10 * ++i, 1, 5);
 	}
 
 	const BindingFlags Flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
@@ -89,7 +120,7 @@ static class Scenes
 		go.AddComponent<Rigidbody>();
 		int cell = cells++;
 		float x = 8 + cell % 16 * 64, y = 8 + cell / 16 * 24;
-		if (text || name.Contains("Text") || TextNames.Contains(name)) go.AddComponent<GUIText>().pixelOffset = new Vector2(x + 30, y + 10);
+		if (text || name.Contains("Text") && name != "PauseText" || TextNames.Contains(name)) go.AddComponent<GUIText>().pixelOffset = new Vector2(x + 30, y + 10);
 		else go.AddComponent<GUITexture>().pixelInset = new Rect(x, y, 56, 20);
 		made[name] = go;
 		return go;
@@ -103,7 +134,7 @@ static class Scenes
 		{
 			Type t = f.FieldType;
 			if (f.DeclaringType.Assembly != Game || t.IsValueType || t.IsArray || t == typeof(string) || f.GetValue(b) != null) continue;
-			string name = aliases.TryGetValue(f.Name, out string alias) ? alias : f.Name;
+			string name = aliases.TryGetValue($"{b.GetType().Name}.{f.Name}", out string alias) || aliases.TryGetValue(f.Name, out alias) ? alias : f.Name;
 			if (t == typeof(Transform) || t == typeof(GUIText) || t == typeof(GUITexture) || t == typeof(GameObject))
 			{
 				if (!made.TryGetValue(name, out GameObject go)) { go = Make(name, t == typeof(GUIText)); madeNew = true; }

@@ -39,8 +39,8 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj)
 		{
-			if (obj is Component c) obj = c.gameObject;
-			if (obj is GameObject go && !Engine.ToDestroy.Contains(go)) Engine.ToDestroy.Add(go);
+			if (obj is Transform t) obj = t.gameObject;
+			if (!Engine.ToDestroy.Contains(obj)) Engine.ToDestroy.Add(obj);
 		}
 
 		public static void DontDestroyOnLoad(Object obj)
@@ -252,7 +252,7 @@ namespace UnityEngine
 	public static class Engine
 	{
 		public static readonly List<GameObject> Objects = new List<GameObject>();
-		internal static readonly List<GameObject> ToDestroy = new List<GameObject>();
+		internal static readonly List<Object> ToDestroy = new List<Object>();
 		internal static readonly List<Coroutine> Routines = new List<Coroutine>();
 		public static Action<string> Output = Console.WriteLine;
 		public static string[] Scenes = new string[0];
@@ -264,7 +264,7 @@ namespace UnityEngine
 
 		/// <summary>As Unity's console does, a script's exception is logged and the game goes on.</summary>
 		internal static void Report(MonoBehaviour b, string where, Exception e) =>
-			Print($"[error] {b.GetType().Name}.{where} on {b.name}: {e.GetType().Name}: {e.Message}");
+			Print($"[error] {b.GetType().Name}.{where} on {b.name}: {e.GetType().Name}: {e.Message} (in {e.TargetSite?.DeclaringType?.Name}.{e.TargetSite?.Name})");
 
 		/// <summary>Takes a built object out of the scene, to serve as a prefab for Instantiate.</summary>
 		public static void MakeAsset(GameObject go)
@@ -364,7 +364,15 @@ namespace UnityEngine
 
 		static void EndFrame()
 		{
-			foreach (GameObject go in ToDestroy.ToList()) Remove(go);
+			foreach (Object o in ToDestroy.ToList())
+			{
+				if (o is GameObject go) Remove(go);
+				else if (o is Component c && c.gameObject.components.Remove(c))
+				{
+					c.destroyed = true;
+					Routines.RemoveAll(r => r.owner == c);
+				}
+			}
 			ToDestroy.Clear();
 			Input.EndFrame();
 			if (PendingLevel == null) return;
