@@ -24,7 +24,9 @@ static class Scenes
 		["LevelSelect"] = "LevelSelector",
 		["GameStart"] = "TitleMenu GUIStartLogo SparkleYield Seagull:SeagullYield LiteButton=Buy LiteStrip=BuyStrip ~@Buy ~@BuyStrip ~@PreviousButton ~@HomeButton"
 			+ " @GUINew @GUIContinue @GUIYes @GUINo @GUIEasy @GUINormal @GUIExpert @GUIJoypad @GUITouch @GUITilt @Twitter @Web @Facebook",
-		["MapScene"] = "GUIMapScene GUIMapThemes",
+		["MapScene"] = "GUIMapScene GUIMapThemes RightArrowIce=MapJungleRight LeftArrowJungle=MapIceLeft RightArrowFire=MapIceRight LeftArrowIce=MapFireLeft"
+			+ " LiteButton=Buy ~@Buy @MapJungleIslands @MapIceIslands @MapFireIslands "
+			+ string.Join(" ", Enumerable.Range(1, 3).SelectMany(g => Enumerable.Range(0, 10).Select(i => $"Icon{g}_{i}=Icon{g}-{i} @Icon{g}-{i}^Map{new[] { "", "Jungle", "Ice", "Fire" }[g]}Islands"))),
 		["Group2Map"] = "MapScreen @GUI-iOS-MapArrowRightFrost",
 		["Coins"] = "GUICoins GUICoinsThemes",
 		["GameComplete"] = "GUIGameComplete",
