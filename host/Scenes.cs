@@ -34,8 +34,10 @@ static class Scenes
 
 	const string Intro = "Island_Intro OpeningScenePlayerJump";
 
-	const string Island = "Ball:PlayerInputs+PlayerSwipe+GroundedJumper+JumpNudger#Player BallNoises:BallRollingNoiseFunctions Countdown GUIPauseButton DrownZone"
-		+ " Camera:CameraFollow TimeRemaining:TimeRemainingDisplay HudDiamonds:GUIHUDDiamondsRemaining GUIHud GUIHudBR HudOverlay GUICountdownSignNumber"
+	const string Island = "Ball:PlayerInputs+PlayerSwipe+GroundedJumper+JumpNudger#Player BallNoises:BallRollingNoiseFunctions GUIPauseButton DrownZone PlayerSphere=Ball"
+		+ " Chip1Graphic=Chip1 Chip2Graphic=Chip2 Chip3Graphic=Chip3 Chip4Graphic=Chip4 Chip5Graphic=Chip5 SensitivityModule:GUISensitivity"
+		+ " @Chip1^SensitivityModule @Chip2^SensitivityModule @Chip3^SensitivityModule @Chip4^SensitivityModule @Chip5^SensitivityModule"
+		+ " Camera:CameraFollow+Countdown TimeRemaining:TimeRemainingDisplay HudDiamonds:GUIHUDDiamondsRemaining GUIHud GUIHudBR HudOverlay GUICountdownSignNumber"
 		+ " GroundMarker Letterbox JoyStick:JoyPad+GUIJoyPad @JoystickUp^JoyStick @JoystickDown^JoyStick @JoystickLeft^JoyStick @JoystickRight^JoyStick"
 		+ " @JoystickBrake^JoyStick Sign:DemoObjectScript#DemoSign"
 		+ " GUIPauseButton.HomeButton=PauseHomeButton GUIPauseButton.MapButton=PauseMapButton GUIPauseButton.AudioButton=PauseAudioButton"
@@ -99,6 +101,8 @@ static class Scenes
 		player.LevelTime = 60;
 		player.StartY = 2;
 		player.speed = 100;
+		player.audio.clip.name = "Music";
+		player.audio.Play();
 		int i = 0;
 		foreach (GameObject gem in GameObject.FindGameObjectsWithTag("Diamond").Concat(GameObject.FindGameObjectsWithTag("Bonus")))
 			gem.transform.position = new Vector3(10 * ++i, 1, 5);

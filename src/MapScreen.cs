@@ -77,5 +77,6 @@ public class MapScreen : MonoBehaviour
 
 	public virtual void Main()
 	{
+		test = (GUILayer)Camera.main.GetComponent(typeof(GUILayer));
 	}
 }

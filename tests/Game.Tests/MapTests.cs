@@ -23,5 +23,15 @@ namespace Game.Tests
 			Assert.DoesNotContain("[scene] 1-5", output);
 			Assert.Contains("[scene] 1-1", output);
 		}
+	
+		[Fact]
+		public void SwipesMoveBetweenMapsHomeLoadsTheTitleAndTheFrostArrowLoadsGroup2Map()
+		{
+			string output = Player.Run("Island1Status=2\n", "load MapScene", "wait 3", "swipe 800 300 500 300", "wait 2",
+				"tap HomeButton", "wait 2", "load Group2Map", "wait 1", "tap GUI-iOS-MapArrowRightFrost", "wait 3");
+			Assert.Contains("[text] MapName: Frostbite Floes", output);
+			Assert.Contains("[scene] GameStart", output);
+			Assert.Equal(2, output.Split("[scene] Group2Map").Length - 1);
+		}
 	}
 }
