@@ -34,7 +34,7 @@ static class Scenes
 
 	const string Intro = "Island_Intro OpeningScenePlayerJump";
 
-	const string Island = "Ball:PlayerInputs+PlayerSwipe+GroundedJumper+JumpNudger#Player BallNoises:BallRollingNoiseFunctions GUIPauseButton DrownZone PlayerSphere=Ball PlayerLivesGUI=PlayerLives"
+	const string Island = "Ball:PlayerInputs+PlayerSwipe+GroundedJumper+JumpNudger#Player BallNoises:BallRollingNoiseFunctions GUIPauseButton DrownZone PlayerSphere=Ball player=Ball PlayerLivesGUI=PlayerLives"
 		+ " Chip1Graphic=Chip1 Chip2Graphic=Chip2 Chip3Graphic=Chip3 Chip4Graphic=Chip4 Chip5Graphic=Chip5 SensitivityModule:GUISensitivity"
 		+ " @Chip1^SensitivityModule @Chip2^SensitivityModule @Chip3^SensitivityModule @Chip4^SensitivityModule @Chip5^SensitivityModule"
 		+ " Camera:CameraFollow+Countdown TimeRemaining:TimeRemainingDisplay HudDiamonds:GUIHUDDiamondsRemaining GUIHud GUIHudBR HudOverlay GUICountdownSignNumber"

@@ -61,5 +61,14 @@ namespace Game.Tests
 			Assert.Contains("[text] TimeRemaining: 1:57", output);
 			Assert.Contains("[scene] MapScene", output);
 		}
+	
+		[Fact]
+		public void FallingOutOfTheWaterZoneCostsTenSecondsAndRespawnsTheBall()
+		{
+			string output = Player.Run("", "load 1-0", "wait 11", "place Ball 8 -1 -2", "leave DrownZone", "wait 2", "show");
+			Assert.Contains("[text] TimeRemaining: 1:48", output);
+			Assert.Contains("[sound] DrownZone plays", output);
+			Assert.Contains("Player Ball at (8.0, 2.0, -2.0)", output);
+		}
 	}
 }
