@@ -28,13 +28,13 @@ static class Scenes
 			+ " LiteButton=Buy ~@Buy @MapJungleIslands @MapIceIslands @MapFireIslands "
 			+ string.Join(" ", Enumerable.Range(1, 3).SelectMany(g => Enumerable.Range(0, 10).Select(i => $"Icon{g}_{i}=Icon{g}-{i} @Icon{g}-{i}^Map{new[] { "", "Jungle", "Ice", "Fire" }[g]}Islands"))),
 		["Group2Map"] = "MapScreen @GUI-iOS-MapArrowRightFrost",
-		["Coins"] = "GUICoins GUICoinsThemes",
-		["GameComplete"] = "GUIGameComplete",
+		["Coins"] = "GUICoins GUICoinsThemes @ArrowNext",
+		["GameComplete"] = "GUIGameComplete @PauseHomeButton @PauseMapButton",
 	};
 
 	const string Intro = "Island_Intro OpeningScenePlayerJump";
 
-	const string Island = "Ball:PlayerInputs+PlayerSwipe+GroundedJumper+JumpNudger#Player BallNoises:BallRollingNoiseFunctions GUIPauseButton DrownZone PlayerSphere=Ball player=Ball PlayerLivesGUI=PlayerLives"
+	const string Island = "Ball:PlayerInputs+PlayerSwipe+GroundedJumper+JumpNudger#Player BallNoises:BallRollingNoiseFunctions GUIPauseButton DrownZone PlayerSphere=Ball player=Ball PlayerLivesGUI=PlayerLives GUILevelComplete.NextSignArrow=GUI-iOS-ArrowNext"
 		+ " Chip1Graphic=Chip1 Chip2Graphic=Chip2 Chip3Graphic=Chip3 Chip4Graphic=Chip4 Chip5Graphic=Chip5 SensitivityModule:GUISensitivity"
 		+ " @Chip1^SensitivityModule @Chip2^SensitivityModule @Chip3^SensitivityModule @Chip4^SensitivityModule @Chip5^SensitivityModule"
 		+ " Camera:CameraFollow+Countdown TimeRemaining:TimeRemainingDisplay HudDiamonds:GUIHUDDiamondsRemaining GUIHud GUIHudBR HudOverlay GUICountdownSignNumber"
