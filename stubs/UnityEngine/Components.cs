@@ -43,10 +43,9 @@ namespace UnityEngine
 		}
 
 		public Vector3 up => Vector3.up;
-		public IEnumerable<Transform> Children => children;
 
 		public void Rotate(float x, float y, float z) =>
-			rotation.eulerAngles = (rotation.eulerAngles + new Vector3(x, y, z)) ;
+			rotation.eulerAngles += new Vector3(x, y, z);
 	}
 
 	public class Texture : Object { }

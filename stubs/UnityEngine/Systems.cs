@@ -108,9 +108,6 @@ namespace UnityEngine
 			Save();
 		}
 
-		/// <summary>Forgets what was read, so the file is read again (a new run of the player).</summary>
-		public static void Reload() => values = null;
-
 		static void Save() => File.WriteAllLines(Path, Values.Select(p => $"{p.Key}={p.Value}"));
 	}
 
