@@ -36,6 +36,8 @@ static class Commands
 		return new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0);
 	}
 
+	static bool OnScreen(GUIElement e) => e.gameObject.active && new Rect(0, 0, Screen.width, Screen.height).Contains(Centre(e));
+
 	public static void Run(string line)
 	{
 		string[] a = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -69,7 +71,7 @@ static class Commands
 	{
 		if (a.Length == 3 && float.TryParse(a[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float x))
 			Input.mousePosition = new Vector3(x, Number(a[2]), 0);
-		else if (Element(a[1]) is GUIElement e && e.gameObject.active)
+		else if (Element(a[1]) is GUIElement e && OnScreen(e))
 			Input.mousePosition = Centre(e);
 		else
 		{
@@ -85,6 +87,11 @@ static class Commands
 	{
 		if (Element(what) is GUIElement e)
 		{
+			if (!OnScreen(e))
+			{
+				Console.WriteLine($"nothing named {what} on screen");
+				return;
+			}
 			Input.mousePosition = Centre(e);
 			Input.touches.Add(new Touch { phase = TouchPhase.Stationary, position = Input.mousePosition });
 		}

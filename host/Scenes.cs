@@ -39,7 +39,7 @@ static class Scenes
 		+ " @Chip1^SensitivityModule @Chip2^SensitivityModule @Chip3^SensitivityModule @Chip4^SensitivityModule @Chip5^SensitivityModule"
 		+ " Camera:CameraFollow+Countdown TimeRemaining:TimeRemainingDisplay HudDiamonds:GUIHUDDiamondsRemaining GUIHud GUIHudBR HudOverlay GUICountdownSignNumber"
 		+ " GroundMarker Letterbox JoyStick:JoyPad+GUIJoyPad @JoystickUp^JoyStick @JoystickDown^JoyStick @JoystickLeft^JoyStick @JoystickRight^JoyStick"
-		+ " @JoystickBrake^JoyStick Sign:DemoObjectScript#DemoSign Ground"
+		+ " @JoystickBrake^JoyStick JoyPadUp=JoystickUp JoyPadDown=JoystickDown JoyPadLeft=JoystickLeft JoyPadRight=JoystickRight Sign:DemoObjectScript#DemoSign Ground"
 		+ " GUIPauseButton.HomeButton=PauseHomeButton GUIPauseButton.MapButton=PauseMapButton GUIPauseButton.AudioButton=PauseAudioButton"
 		+ " GUIPauseButton.SensitivityButton=PauseSensitivityButton GUIPauseButton.SensitivityButtonPressed=PauseSensitivityButtonPressed"
 		+ " PauseButton=GUI-PauseButton PauseButtonPressed=GUI-PauseButtonPressed"
@@ -103,6 +103,7 @@ static class Scenes
 		player.speed = 100;
 		player.audio.clip.name = "Music";
 		player.audio.Play();
+		UnityEngine.Object.Destroy(made["GroundMarker"].collider); // the ball's shadow, which nothing hits
 		int i = 0;
 		foreach (GameObject gem in GameObject.FindGameObjectsWithTag("Diamond").Concat(GameObject.FindGameObjectsWithTag("Bonus")))
 			gem.transform.position = new Vector3(10 * ++i, 1, 5);

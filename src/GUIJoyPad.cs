@@ -63,7 +63,7 @@ public class GUIJoyPad : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		if (!GlobalVars.UseJoystick)
+		if (!GlobalVars.UseJoy)
 		{
 			Disappear();
 		}
@@ -73,7 +73,7 @@ public class GUIJoyPad : UnityEngine.MonoBehaviour
 	{
 		// Runs every frame. The pad is hidden while joystick control is off, after a level is won,
 		// when time is up, or during the get-ready phase.
-		if (GlobalVars.UseJoystick == false || GlobalVars.LevelSuccess || GlobalVars.TimeUp || GlobalVars.LevelGetReady)
+		if (GlobalVars.UseJoy == false || GlobalVars.LevelSuccess || GlobalVars.TimeUp || GlobalVars.LevelGetReady)
 		{
 			Disappear();
 		}
