@@ -1,6 +1,7 @@
 // The start: a console program that does the Unity player's part. It boots scene 0, runs frames,
 // and turns typed commands into input and physics contacts, printing what a player sees and hears.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
@@ -20,9 +21,20 @@ static class Commands
 {
 	static float Number(string s) => float.Parse(s, CultureInfo.InvariantCulture);
 
+	/// <summary>The contacts the host opened with touch and has not closed with leave; the physics engine reports them each step.</summary>
+	static readonly List<(GameObject target, GameObject other, string kind)> contacts = new List<(GameObject, GameObject, string)>();
+
 	static void Frames(int count)
 	{
-		for (int i = 0; i < count && !Application.quitting; i++) Engine.Frame();
+		for (int i = 0; i < count && !Application.quitting; i++)
+		{
+			foreach (var (target, other, kind) in contacts.Where(c => c.target && c.other).ToList())
+			{
+				Deliver(target, other, kind + "Stay");
+				Deliver(other, target, kind + "Stay");
+			}
+			Engine.Frame();
+		}
 	}
 
 	static GameObject Find(string name) =>
@@ -55,10 +67,11 @@ static class Commands
 				case "touch": Contact(a, "Enter"); break;
 				case "leave": Contact(a, "Exit"); break;
 				case "place": Place(a); break;
+				case "tip": Tip(a); break;
 				case "load": Application.LoadLevel(a[1]); Frames(1); break;
-				case "show": Show(); break;
+				case "show": if (a.Length > 1) ShowObject(a[1]); else Show(); break;
 				case "quit": Application.Quit(); break;
-				default: Console.WriteLine($"unknown command: {a[0]} (tap, frames, wait, hold, press, tilt, swipe, touch, leave, place, load, show, quit)"); break;
+				default: Console.WriteLine($"unknown command: {a[0]} (tap, frames, wait, hold, press, tilt, swipe, touch, leave, place, tip, load, show, quit)"); break;
 			}
 		}
 		catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException)
@@ -128,6 +141,8 @@ static class Commands
 			return;
 		}
 		string kind = target.collider.isTrigger || other.collider.isTrigger ? "OnTrigger" : "OnCollision";
+		if (phase == "Enter") contacts.Add((target, other, kind));
+		else contacts.RemoveAll(c => c.target == target && c.other == other);
 		Deliver(target, other, kind + phase);
 		Deliver(other, target, kind + phase);
 		Frames(1);
@@ -144,6 +159,22 @@ static class Commands
 		GameObject go = Find(a[1]);
 		if (go == null) Console.WriteLine($"nothing named {a[1]} in the scene");
 		else go.transform.position = new Vector3(Number(a[2]), Number(a[3]), Number(a[4]));
+	}
+
+	/// <summary>A lever pushed over by the ball: its hinge turned to rotation X.</summary>
+	static void Tip(string[] a)
+	{
+		GameObject go = Find(a[1]);
+		if (go == null) Console.WriteLine($"nothing named {a[1]} in the scene");
+		else go.transform.localRotation = new Quaternion { x = Number(a[2]), w = 1 };
+		Frames(1);
+	}
+
+	static void ShowObject(string name)
+	{
+		GameObject go = Find(name);
+		if (go == null) Console.WriteLine($"nothing named {name} in the scene");
+		else Console.WriteLine($"  {name}{(go.active ? "" : " (hidden)")} at {go.transform.position} scale {go.transform.localScale}{(go.renderer.material.mainTexture is Texture t ? " looks " + t.name : "")}");
 	}
 
 	static void Show()

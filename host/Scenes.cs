@@ -3,6 +3,7 @@
 // their hit tests compare, and named placeholders for art and sound. No Unity scene files.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -16,7 +17,7 @@ static class Scenes
 	/// <summary>
 	/// Each scene's layout, a token an object: <c>Name:Script+Script#Tag</c> (a lone script name
 	/// names its object), <c>$Name</c> a GUI text, <c>@Name</c> a GUI texture, <c>!</c> before a
-	/// prefab, <c>~</c> before an object inactive at the start, <c>^Parent</c> after a child, and <c>Field=Object</c> the object that a field of that name points at.
+	/// prefab, <c>~</c> before an object inactive at the start, <c>^Parent</c> after a child, <c>Field=Object</c> the object that a field of that name points at, and <c>Type.Field=Value</c> a number or switch set as in the scene.
 	/// </summary>
 	static readonly Dictionary<string, string> Layouts = new Dictionary<string, string>
 	{
@@ -38,7 +39,7 @@ static class Scenes
 		+ " Chip1Graphic=Chip1 Chip2Graphic=Chip2 Chip3Graphic=Chip3 Chip4Graphic=Chip4 Chip5Graphic=Chip5 SensitivityModule:GUISensitivity"
 		+ " @Chip1^SensitivityModule @Chip2^SensitivityModule @Chip3^SensitivityModule @Chip4^SensitivityModule @Chip5^SensitivityModule"
 		+ " Camera:CameraFollow+Countdown TimeRemaining:TimeRemainingDisplay HudDiamonds:GUIHUDDiamondsRemaining GUIHud GUIHudBR HudOverlay GUICountdownSignNumber"
-		+ " GroundMarker Letterbox JoyStick:JoyPad+GUIJoyPad @JoystickUp^JoyStick @JoystickDown^JoyStick @JoystickLeft^JoyStick @JoystickRight^JoyStick"
+		+ " GroundMarker LetterBoxTop:Letterbox LetterBoxBottom:Letterbox JoyStick:JoyPad+GUIJoyPad @JoystickUp^JoyStick @JoystickDown^JoyStick @JoystickLeft^JoyStick @JoystickRight^JoyStick"
 		+ " @JoystickBrake^JoyStick JoyPadUp=JoystickUp JoyPadDown=JoystickDown JoyPadLeft=JoystickLeft JoyPadRight=JoystickRight Sign:DemoObjectScript#DemoSign Ground"
 		+ " GUIPauseButton.HomeButton=PauseHomeButton GUIPauseButton.MapButton=PauseMapButton GUIPauseButton.AudioButton=PauseAudioButton"
 		+ " GUIPauseButton.SensitivityButton=PauseSensitivityButton GUIPauseButton.SensitivityButtonPressed=PauseSensitivityButtonPressed"
@@ -46,7 +47,18 @@ static class Scenes
 		+ " GUITimesUp.HomeButton=RetryHomeButton GUITimesUp.MapButton=RetryMapButton GUITimesUp.RetrySign=GUI-iOS-RetrySign"
 		+ " GUIGameOver.HomeButton=GameOverHomeButton GUIGameOver.MapButton=GameOverMapButton GUIGameOver.RetrySign=GUIGameOverRetrySign"
 		+ " Diamond1:Diamond#Diamond Diamond2:Diamond#Diamond Diamond3:Diamond#Diamond Emerald:Emerald#Bonus"
-		+ " !Sprinkle:DiamondParticles !SpinGUI:SpinGUIDiamonds !BonusPoints:PointSpinAway !ripple:Ripple";
+		+ " !Sprinkle:DiamondParticles !SpinGUI:SpinGUIDiamonds !BonusPoints:PointSpinAway !ripple:Ripple" + Parts;
+
+	/// <summary>The island parts: switches and what they move, movers, breakables; settings as a scene would give them.</summary>
+	const string Parts = " PlayerBall=Ball HudToHide=GUIHud PauseToHide=GUI-PauseButton Button_Platform Platform Button_Platform.TargetSpeed=4 Platform.PlatformEnd=3"
+		+ " Button_IceWall_Up Button_IceWall_Down IceWall Button_IceWall_Up.Top=2 Button_Lava LeverLava Lava Target=Lava LeverLava.TargetScaleX=1 LeverLava.TargetScaleY=2"
+		+ " LeverLava.TargetScaleZ=1 LavaFlow:LavaFlowScale LavaFlowTrigger Button_The_Maze DropThis DropThis.Bottom=-2 LeverSmasher LeverSmasher.SpeedOfTarget=0.1"
+		+ " Squasher Squasher.Speed=0 Squasher.Top=1 SquashZone^Squasher Elevator Elevator.ElevatorTop=2 Elevator.ElevatorSpeed=2 ElevatorTwoLevel"
+		+ " ElevatorTwoLevel.ElevatorTop=4 ElevatorTwoLevel.ElevatorMiddle=2 ElevatorTwoLevel.ElevatorSpeed=2 SpringPad SpringPad.Forward=true SpringPad.springiness=50"
+		+ " SpringPad2 SpringPad2.springiness=50 SpeederBlock#SpeederBlock SpeederBlock.IsForward=true SeeSaw PInballBumper PInballBumper.KnockBack=10"
+		+ " IceCubes:IceCubeTrigger IceCube1:IceCube^IceCubes IceCube2:IceCube^IceCubes IceCube.SecsBeforeMelt=1 IceCube.SecsBeforeRefreeze=2"
+		+ " UnstableBlocks:UnstableBlockTrigger UnstableBlock1:UnstableBlock^UnstableBlocks UnstableBlock2:UnstableBlock^UnstableBlocks UnstableBlock.SecsBeforeCollapse=1"
+		+ " ColumnDropThis Crate:ScriptCrate#PhysicsObject EasyBarriers DoorAudio";
 
 	static Dictionary<string, GameObject> made;
 	static Dictionary<string, string> aliases;
@@ -81,6 +93,7 @@ static class Scenes
 			foreach (string s in scripts) go.AddComponent(ScriptType(s));
 			if (token[0] == '!') assets.Add(go);
 			go.active = token[0] != '~';
+			if (token.Contains('^')) go.transform.parent = made[token.Split('^')[1]].transform;
 		}
 		for (bool more = true; more;)
 		{
@@ -89,7 +102,7 @@ static class Scenes
 				more |= Wire(b);
 		}
 		foreach (GameObject go in made.Values)
-			go.collider.isTrigger = go.Components.OfType<MonoBehaviour>().Any(b => b.GetType().GetMethod("OnTriggerEnter", Flags) != null || b.GetType().GetMethod("OnTriggerExit", Flags) != null);
+			go.collider.isTrigger = go.Components.OfType<MonoBehaviour>().Any(b => b.GetType().GetMethods(Flags).Any(m => m.Name.StartsWith("OnTrigger")));
 		assets.ForEach(Engine.MakeAsset);
 		if (made.TryGetValue("Ball", out GameObject ball)) BuildIsland(scene, ball.GetComponent<PlayerInputs>());
 	}
@@ -140,6 +153,8 @@ static class Scenes
 		foreach (FieldInfo f in b.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 		{
 			Type t = f.FieldType;
+			if (t.IsValueType && aliases.TryGetValue($"{b.GetType().Name}.{f.Name}", out string setting))
+				f.SetValue(b, Convert.ChangeType(setting, t, CultureInfo.InvariantCulture));
 			if (f.DeclaringType.Assembly != Game || t.IsValueType || t.IsArray || t == typeof(string) || f.GetValue(b) != null) continue;
 			string name = aliases.TryGetValue($"{b.GetType().Name}.{f.Name}", out string alias) || aliases.TryGetValue(f.Name, out alias) ? alias : f.Name;
 			if (t == typeof(Transform) || t == typeof(GUIText) || t == typeof(GUITexture) || t == typeof(GameObject))
