@@ -16,7 +16,7 @@ static class Scenes
 
 	/// <summary>
 	/// Each scene's layout, a token an object: <c>Name:Script+Script#Tag</c> (a lone script name
-	/// names its object), <c>$Name</c> a GUI text, <c>@Name</c> a GUI texture, <c>!</c> before a
+	/// names its object), <c>$Name</c> a GUI text, <c>@Name</c> a GUI texture (<c>%Name</c> one hanging below its place, as at the top of the screen), <c>!</c> before a
 	/// prefab, <c>~</c> before an object inactive at the start, <c>^Parent</c> after a child, <c>Field=Object</c> the object that a field of that name points at, and <c>Type.Field=Value</c> a number or switch set as in the scene.
 	/// </summary>
 	static readonly Dictionary<string, string> Layouts = new Dictionary<string, string>
@@ -29,7 +29,7 @@ static class Scenes
 			+ " LiteButton=Buy ~@Buy @MapJungleIslands @MapIceIslands @MapFireIslands "
 			+ string.Join(" ", Enumerable.Range(1, 3).SelectMany(g => Enumerable.Range(0, 10).Select(i => $"Icon{g}_{i}=Icon{g}-{i} @Icon{g}-{i}^Map{new[] { "", "Jungle", "Ice", "Fire" }[g]}Islands"))),
 		["Group2Map"] = "MapScreen @GUI-iOS-MapArrowRightFrost",
-		["Coins"] = "GUICoins GUICoinsThemes @ArrowNext",
+		["Coins"] = "GUICoins GUICoinsThemes @ArrowNext %HomeButton",
 		["GameComplete"] = "GUIGameComplete @PauseHomeButton @PauseMapButton",
 	};
 
@@ -78,9 +78,10 @@ static class Scenes
 		{
 			if (token.Contains('=')) { aliases[token.Split('=')[0]] = token.Split('=')[1]; continue; }
 			string body = token.TrimStart('!', '~').Split('^')[0];
-			if (body[0] == '$' || body[0] == '@')
+			if (body[0] == '$' || body[0] == '@' || body[0] == '%')
 			{
 				GameObject element = Make(body.Substring(1), body[0] == '$');
+				if (body[0] == '%') element.guiTexture.pixelInset = new Rect(element.guiTexture.pixelInset.x, -64, 56, 20);
 				element.active = token[0] != '~';
 				if (token.Contains('^')) element.transform.parent = made[token.Split('^')[1]].transform;
 				continue;

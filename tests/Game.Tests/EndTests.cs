@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace Game.Tests
@@ -5,16 +6,36 @@ namespace Game.Tests
 	public class EndTests
 	{
 		[Fact]
-		public void AWonIslandTalliesThenCoinsSaveTheBestsAndOpenTheNextIsland()
+		public void WonIslandsTallyThenCoinsSaveOnlyBeatenBestsAndOpenTheNextIsland()
 		{
-			string output = Player.Run("", "load 1-0", "wait 11", "touch Diamond1", "touch Diamond2", "touch Diamond3", "wait 40",
-				"tap GUI-iOS-ArrowNext", "wait 14", "tap ArrowNext", "wait 3");
+			string[] win = { "wait 11", "touch Diamond1", "touch Diamond2", "touch Diamond3", "wait 40", "tap GUI-iOS-ArrowNext", "wait 14" };
+			string output = Player.Run("Island2Score=99999\nIsland2Time=1\n", new[] { "load 1-0" }.Concat(win).Concat(new[] { "tap ArrowNext", "wait 3", "tap Icon1-1", "wait 2" })
+				.Concat(win).Concat(new[] { "tap HomeButton", "wait 3" }).ToArray());
 			Assert.Contains("[text] DiamondsText: Diamonds 3X400", output);
 			Assert.Contains("[scene] Coins", output);
 			Assert.Contains("[text] BestScore: 30200", output);
 			Assert.Contains("Island1Score=30200", Player.Saved);
-			Assert.Contains("Island2Status=1", Player.Saved);
 			Assert.Contains("[scene] MapScene", output);
+			Assert.Contains("[text] IslandNumber: 1-1", output);
+			Assert.Contains("[text] BestScore: 99999", output);
+			Assert.Contains("[text] BestTime: 0:01", output);
+			Assert.Contains("Island2Score=99999\nIsland2Time=1\n", Player.Saved);
+			Assert.Contains("Island3Status=1", Player.Saved);
+			Assert.Contains("[scene] GameStart", output.Split("[text] BestTime: 0:01")[1]);
+		}
+
+		[Fact]
+		public void TimeUpRetryRestoresTheIslandAndTheLastLifeEndsTheGame()
+		{
+			string output = Player.Run("", "load 1-0", "wait 11", "touch Diamond1", "wait 131", "tap GUI-iOS-RetrySign", "wait 3", "show", "wait 130",
+				"tap GUI-iOS-RetrySign", "wait 12", "touch Diamond1", "wait 134", "show", "tap GUIGameOverRetrySign", "wait 3");
+			Assert.Contains("text TimeRemaining: 2:00", output);
+			Assert.Contains("Diamond Diamond1 at", output.Split("text TimeRemaining: 2:00")[1]);
+			Assert.Contains("text PlayerLives: 2", output);
+			Assert.Contains("[sound] GameOver: MarimbaGameOver", output);
+			Assert.Contains("[text] TotalText: Total 200", output);
+			Assert.Contains("hudball shows GraphicFrown", output);
+			Assert.EndsWith("[text] PlayerLives: 3", output.Split("[scene] 1-0").Last().Split("[text] TimeRemaining")[0].Trim());
 		}
 
 		[Fact]

@@ -19,12 +19,13 @@ namespace Game.Tests
 		[Fact]
 		public void HurryUpAtTenSecondsAndTimeUpAtZeroCostALife()
 		{
-			string output = Player.Run("", "load 1-0", "wait 132");
+			string output = Player.Run("", "load 1-0", "wait 132", "tap RetryMapButton", "wait 3");
 			Assert.Contains("[text] TimeRemaining: 0:10", output);
 			Assert.Contains("[sound] Camera: Alarm", output);
 			Assert.Contains("[text] TimeRemaining: 0:00", output);
 			Assert.Contains("[text] PlayerLives: 2", output);
 			Assert.Contains("[sound] TimesUp: MarimbaTimeUp", output);
+			Assert.Contains("[scene] MapScene", output);
 		}
 
 		[Fact]
@@ -68,6 +69,18 @@ namespace Game.Tests
 			string output = Player.Run("", "load 1-0", "wait 11", "place Ball 8 -1 -2", "leave DrownZone", "wait 2", "show");
 			Assert.Contains("[text] TimeRemaining: 1:48", output);
 			Assert.Contains("[sound] DrownZone plays", output);
+			Assert.Contains("Player Ball at (8.0, 2.0, -2.0)", output);
+		}
+
+		[Fact]
+		public void OnEasyDrowningCostsNoTimeButTheSquashZoneDoes()
+		{
+			string output = Player.Run("", "load GameStart", "wait 2", "tap 900 700", "wait 2", "tap GUIEasy", "wait 2", "tap GUIJoypad", "wait 1.5", "load 1-0", "wait 11",
+				"place Ball 8 -1 -2", "leave DrownZone", "wait 2", "place Ball 8 3 4", "touch SquashZone", "wait 2", "show");
+			Assert.Contains("[text] TimeRemaining: 2:56", output);
+			Assert.DoesNotContain("TimeRemaining: 2:47", output);
+			Assert.Contains("[text] TimeRemaining: 2:46", output);
+			Assert.Contains("hudball shows GraphicBlink", output);
 			Assert.Contains("Player Ball at (8.0, 2.0, -2.0)", output);
 		}
 	}
