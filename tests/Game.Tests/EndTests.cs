@@ -39,10 +39,13 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void GameCompleteLeavesForTheMapOnce()
+		public void TheLastIslandWithTheOtherGroupsDoneCompletesTheGameWhichLeavesForTheMapOnce()
 		{
-			string output = Player.Run("", "load GameComplete", "wait 6", "tap PauseMapButton", "tap PauseHomeButton", "wait 3");
-			Assert.Contains("[text] TallyText: TOTAL 0", output);
+			string output = Player.Run("Island1Status=2\nIsland10Score=5\nIsland20Score=5\nIsland30Status=1\n", "load MapScene", "wait 3", "tap MapJungleRight", "wait 2",
+				"tap MapIceRight", "wait 2", "tap Icon3-9", "wait 13", "touch Diamond1", "touch Diamond2", "touch Diamond3", "wait 40", "tap GUI-iOS-ArrowNext", "wait 14",
+				"tap ArrowNext", "wait 7", "tap PauseMapButton", "tap PauseHomeButton", "wait 3");
+			Assert.Contains("CompletedEveryIsland=1", Player.Saved);
+			Assert.Contains("[text] TallyText: TOTAL 30000", output);
 			Assert.Contains("[scene] MapScene", output);
 			Assert.DoesNotContain("[scene] Splash", output.Split("[scene] MapScene")[1]);
 		}
