@@ -28,17 +28,22 @@ static class Commands
 	{
 		for (int i = 0; i < count && !Application.quitting; i++)
 		{
-			foreach (var (target, other, kind) in contacts.Where(c => c.target && c.other).ToList())
-			{
-				Deliver(target, other, kind + "Stay");
-				Deliver(other, target, kind + "Stay");
-			}
+			foreach (var (target, other, kind) in contacts.Where(c => c.target && c.other).ToList()) Deliver(target, other, kind + "Stay");
 			Engine.Frame();
 		}
 	}
 
 	static GameObject Find(string name) =>
 		Engine.Objects.LastOrDefault(o => o.name == name && o.active) ?? Engine.Objects.LastOrDefault(o => o.name == name);
+
+	/// <summary>The object a command names, or null after saying there is none.</summary>
+	static GameObject Named(string name)
+	{
+		GameObject go = Find(name);
+		if (go != null) return go;
+		Console.WriteLine($"nothing named {name} in the scene");
+		return null;
+	}
 
 	static GUIElement Element(string name) => Find(name)?.Components.OfType<GUIElement>().FirstOrDefault();
 
@@ -144,37 +149,34 @@ static class Commands
 		if (phase == "Enter") contacts.Add((target, other, kind));
 		else contacts.RemoveAll(c => c.target == target && c.other == other);
 		Deliver(target, other, kind + phase);
-		Deliver(other, target, kind + phase);
 		Frames(1);
 	}
 
-	static void Deliver(GameObject to, GameObject from, string message)
+	/// <summary>A contact message to both objects, each told of the other.</summary>
+	static void Deliver(GameObject one, GameObject two, string message)
 	{
-		object contact = message.StartsWith("OnTrigger") ? from.collider : new Collision { collider = from.collider };
-		foreach (MonoBehaviour b in to.Components.OfType<MonoBehaviour>().ToList()) Engine.Call(b, message, contact);
+		foreach (var (to, from) in new[] { (one, two), (two, one) })
+		{
+			object contact = message.StartsWith("OnTrigger") ? from.collider : new Collision { collider = from.collider };
+			foreach (MonoBehaviour b in to.Components.OfType<MonoBehaviour>().ToList()) Engine.Call(b, message, contact);
+		}
 	}
 
 	static void Place(string[] a)
 	{
-		GameObject go = Find(a[1]);
-		if (go == null) Console.WriteLine($"nothing named {a[1]} in the scene");
-		else go.transform.position = new Vector3(Number(a[2]), Number(a[3]), Number(a[4]));
+		if (Named(a[1]) is GameObject go) go.transform.position = new Vector3(Number(a[2]), Number(a[3]), Number(a[4]));
 	}
 
 	/// <summary>A lever pushed over by the ball: its hinge turned to rotation X.</summary>
 	static void Tip(string[] a)
 	{
-		GameObject go = Find(a[1]);
-		if (go == null) Console.WriteLine($"nothing named {a[1]} in the scene");
-		else go.transform.localRotation = new Quaternion { x = Number(a[2]), w = 1 };
+		if (Named(a[1]) is GameObject go) go.transform.localRotation = new Quaternion { x = Number(a[2]), w = 1 };
 		Frames(1);
 	}
 
 	static void ShowObject(string name)
 	{
-		GameObject go = Find(name);
-		if (go == null) Console.WriteLine($"nothing named {name} in the scene");
-		else Console.WriteLine($"  {name}{(go.active ? "" : " (hidden)")} at {go.transform.position} scale {go.transform.localScale}{(go.renderer.material.mainTexture is Texture t ? " looks " + t.name : "")}");
+		if (Named(name) is GameObject go) Console.WriteLine($"  {name}{(go.active ? "" : " (hidden)")} at {go.transform.position} scale {go.transform.localScale}{(go.renderer.material.mainTexture is Texture t ? " looks " + t.name : "")}");
 	}
 
 	static void Show()

@@ -78,21 +78,22 @@ static class Scenes
 		{
 			if (token.Contains('=')) { aliases[token.Split('=')[0]] = token.Split('=')[1]; continue; }
 			string body = token.TrimStart('!', '~').Split('^')[0];
+			GameObject go;
 			if (body[0] == '$' || body[0] == '@' || body[0] == '%')
 			{
-				GameObject element = Make(body.Substring(1), body[0] == '$');
-				if (body[0] == '%') element.guiTexture.pixelInset = new Rect(element.guiTexture.pixelInset.x, -64, 56, 20);
-				element.active = token[0] != '~';
-				if (token.Contains('^')) element.transform.parent = made[token.Split('^')[1]].transform;
-				continue;
+				go = Make(body.Substring(1), body[0] == '$');
+				if (body[0] == '%') go.guiTexture.pixelInset = new Rect(go.guiTexture.pixelInset.x, -64, 56, 20);
 			}
-			string tag = body.Contains('#') ? body.Split('#')[1] : "Untagged";
-			body = body.Split('#')[0];
-			string name = body.Split(':')[0];
-			string[] scripts = body.Contains(':') ? body.Split(':')[1].Split('+') : ScriptType(name) != null ? new[] { name } : new string[0];
-			GameObject go = made.TryGetValue(name, out GameObject found) ? found : Make(name, scripts.Any(s => TextScripts.Contains(s)), tag);
-			foreach (string s in scripts) go.AddComponent(ScriptType(s));
-			if (token[0] == '!') assets.Add(go);
+			else
+			{
+				string tag = body.Contains('#') ? body.Split('#')[1] : "Untagged";
+				body = body.Split('#')[0];
+				string name = body.Split(':')[0];
+				string[] scripts = body.Contains(':') ? body.Split(':')[1].Split('+') : ScriptType(name) != null ? new[] { name } : new string[0];
+				go = made.TryGetValue(name, out GameObject found) ? found : Make(name, scripts.Any(s => TextScripts.Contains(s)), tag);
+				foreach (string s in scripts) go.AddComponent(ScriptType(s));
+				if (token[0] == '!') assets.Add(go);
+			}
 			go.active = token[0] != '~';
 			if (token.Contains('^')) go.transform.parent = made[token.Split('^')[1]].transform;
 		}
