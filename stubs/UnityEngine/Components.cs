@@ -200,7 +200,10 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity, angularVelocity;
+		public Vector3 angularVelocity;
+		Vector3 moving;
+		/// <summary>Setting a velocity other than zero wakes the body, as the physics engine does.</summary>
+		public Vector3 velocity { get => moving; set { moving = value; if (value != Vector3.zero) sleeping = false; } }
 		public float drag, mass = 1;
 		public bool sleeping;
 		public RigidbodyConstraints constraints;

@@ -53,8 +53,11 @@ namespace Game.Tests
 		[Fact]
 		public void PauseStopsTheClockAndTheChipsSaveTheSensitivity()
 		{
-			string output = Player.Run("Island1Status=2\n", "load 1-0", "wait 11", "tap GUI-PauseButton", "wait 3", "show", "tap PauseSensitivityButton",
-				"wait 1", "tap Chip5", "tap PauseAudioButton", "wait 1", "tap GUI-PauseButtonPressed", "wait 2", "tap GUI-PauseButton", "wait 1", "tap PauseMapButton", "wait 3");
+			string output = Player.Run("Island1Status=2\n", "load GameStart", "wait 2", "tap 900 700", "wait 2", "tap GUIContinue", "wait 3", "tap GUINormal", "wait 2",
+				"tap GUIJoypad", "wait 5", "load 1-0", "wait 11", "hold JoystickUp 1 20", "tap GUI-PauseButton", "wait 3", "show", "tap PauseSensitivityButton", "wait 1",
+				"tap Chip5", "tap PauseAudioButton", "wait 1", "tap GUI-PauseButtonPressed", "frames 10", "show Ball", "wait 2", "tap GUI-PauseButton", "wait 1", "tap PauseMapButton", "wait 3");
+			Assert.Contains("Player Ball at (8.0, 2.0, -0.6)", output);
+			Assert.Contains("Ball at (8.0, 2.0, 0.6)", output);
 			Assert.Contains("text TimeRemaining: 1:58", output);
 			Assert.DoesNotContain("TimeRemaining: 1:55", output);
 			Assert.Contains("Sensitivity=5", Player.Saved);
