@@ -1344,15 +1344,14 @@ public class GUIMapScene : MonoBehaviour {
 			if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began)
 			{
 			StartPos = Input.GetTouch(0).position;
+			SwipeDistance = 0;
 			}
 			
 			if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Moved)
 			{
 					touchDeltaPosition = Input.GetTouch(0).deltaPosition;
-					// SwipeDistance uses EndPos from the previous touch's end, not the current
-					// finger position, so a new swipe is measured against where the last swipe
-					// ended until EndPos is set again below.
-					SwipeDistance = (EndPos - StartPos).magnitude;
+					// A swipe is measured from where its finger went down to where it is now.
+					SwipeDistance = (Input.GetTouch(0).position - StartPos).magnitude;
 			}
 			
 			// Past this block only the Ended phase of touch 0 reaches the swipe test; Began,
@@ -1370,8 +1369,6 @@ public class GUIMapScene : MonoBehaviour {
 					}
 			}
 			
-			// EndPos is set only after SwipeDistance was computed during Moved frames, so the
-			// distance tested next reflects the EndPos of the previous completed touch.
 			EndPos = Input.GetTouch(0).position;
 			
 			// MinimumSwipe is in screen pixels; with 150, a drag of 150 pixels or less is ignored.

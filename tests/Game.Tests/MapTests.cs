@@ -27,8 +27,9 @@ namespace Game.Tests
 		[Fact]
 		public void SwipesMoveBetweenMapsHomeLoadsTheTitleAndTheFrostArrowLoadsGroup2Map()
 		{
-			string output = Player.Run("Island1Status=2\n", "load MapScene", "wait 3", "swipe 800 300 500 300", "wait 2",
+			string output = Player.Run("Island1Status=2\n", "load MapScene", "wait 3", "swipe 600 300 520 300", "wait 2", "show MapIce", "swipe 800 300 500 300", "wait 2",
 				"tap HomeButton", "wait 2", "load Group2Map", "wait 1", "tap GUI-iOS-MapArrowRightFrost", "wait 3");
+			Assert.Contains("MapIce at (1.5, 0.0, 0.0)", output);
 			Assert.Contains("[text] MapName: Frostbite Floes", output);
 			Assert.Contains("[scene] GameStart", output);
 			Assert.Equal(2, output.Split("[scene] Group2Map").Length - 1);
