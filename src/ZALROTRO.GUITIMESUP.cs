@@ -264,7 +264,6 @@ public class GUITimesUp : MonoBehaviour
             GlobalVars.TimeRemainingThisLevel[GlobalVars.CurrentLevel] = GlobalVars.TimeRemaining[GlobalVars.CurrentLevel];
             GlobalVars.DiamondsRemainingThisLevel[Application.loadedLevel] = GlobalVars.DiamondsRemaining[Application.loadedLevel];
             RetrySignArrow.guiTexture.texture = RetrySignArrowOver;
-            GlobalVars.TimeUpButton = false;
             StartCoroutine(Load());
         }
 

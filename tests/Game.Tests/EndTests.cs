@@ -27,11 +27,12 @@ namespace Game.Tests
 		[Fact]
 		public void TimeUpRetryRestoresTheIslandAndTheLastLifeEndsTheGame()
 		{
-			string output = Player.Run("", "load 1-0", "wait 11", "touch Diamond1", "wait 131", "tap GUI-iOS-RetrySign", "wait 3", "show", "wait 130",
+			string output = Player.Run("", "load 1-0", "wait 11", "touch Diamond1", "wait 131", "tap GUI-iOS-RetrySign", "tap GUI-iOS-RetrySign", "wait 3", "show", "wait 130",
 				"tap GUI-iOS-RetrySign", "wait 12", "touch Diamond1", "wait 134", "show", "tap GUIGameOverRetrySign", "wait 3");
 			Assert.Contains("text TimeRemaining: 2:00", output);
 			Assert.Contains("Diamond Diamond1 at", output.Split("text TimeRemaining: 2:00")[1]);
 			Assert.Contains("text PlayerLives: 2", output);
+			Assert.Equal(2, output.Split("[sound] TimesUp: Ding").Length - 1);
 			Assert.Contains("[sound] GameOver: MarimbaGameOver", output);
 			Assert.Contains("[text] TotalText: Total 200", output);
 			Assert.Contains("hudball shows GraphicFrown", output);
