@@ -44,7 +44,8 @@ namespace Game.Tests
 		{
 			string output = Player.Run("", "load 1-0", "wait 11", "touch IceCubes", "wait 2.5", "show IceCube2", "wait 3", "show IceCube1",
 				"touch UnstableBlocks", "touch UnstableBlocks", "wait 0.5", "show UnstableBlock1", "wait 5", "show UnstableBlock2",
-				"place Crate 3 -1 3", "leave DrownZone by Crate", "show Crate", "show ripple(Clone)", "wait 2", "show ripple(Clone)", "touch DoorAudio", "show EasyBarriers");
+				"place Crate 3 -1 3", "leave DrownZone by Crate", "show Crate", "show ripple(Clone)", "wait 2", "show ripple(Clone)", "touch DoorAudio", "show EasyBarriers",
+				"touch ColumnDropThis", "wait 2", "leave ColumnDropThis", "touch ColumnDropThis", "wait 2", "show ColumnDropThis");
 			Assert.Contains("IceCube2 at (0.0, -3.0, 0.0)", output);
 			Assert.Contains("IceCube1 at (0.0, 0.0, 0.0) scale (1.0, 1.0, 1.0) looks IceCubeTexture", output);
 			Assert.Single(output.Split("UnstableBlock1 plays")[1..]);
@@ -55,6 +56,7 @@ namespace Game.Tests
 			Assert.Contains("nothing named ripple(Clone) in the scene", output);
 			Assert.Contains("[sound] DoorAudio plays", output);
 			Assert.Contains("EasyBarriers (hidden)", output);
+			Assert.Contains("ColumnDropThis at (0.0, -2.3, 0.0)", output);
 		}
 	}
 }
