@@ -176,7 +176,7 @@ static class Commands
 
 	static void ShowObject(string name)
 	{
-		if (Named(name) is GameObject go) Console.WriteLine($"  {name}{(go.active ? "" : " (hidden)")} at {go.transform.position} scale {go.transform.localScale}{(go.renderer.material.mainTexture is Texture t ? " looks " + t.name : "")}");
+		if (Named(name) is GameObject go) Console.WriteLine($"  {name}{(go.active ? "" : " (hidden)")} at {go.transform.position} scale {go.transform.localScale}{(go.renderer.material.mainTexture is Texture t ? " looks " + t.name : "")}{(go.renderer.material.name is string m ? " material " + m : "")}");
 	}
 
 	static void Show()

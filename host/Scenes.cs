@@ -17,28 +17,34 @@ static class Scenes
 	/// <summary>
 	/// Each scene's layout, a token an object: <c>Name:Script+Script#Tag</c> (a lone script name
 	/// names its object), <c>$Name</c> a GUI text, <c>@Name</c> a GUI texture (<c>%Name</c> one hanging below its place, as at the top of the screen), <c>!</c> before a
-	/// prefab, <c>~</c> before an object inactive at the start, <c>^Parent</c> after a child, <c>Field=Object</c> the object that a field of that name points at, and <c>Type.Field=Value</c> a number or switch set as in the scene.
+	/// prefab, <c>~</c> before an object inactive at the start, <c>&gt;X,Y</c> after a name its viewport place (a child's from its parent's), <c>^Parent</c> after a child,
+	/// <c>Field=Object</c> the object that a field of that name points at, <c>Type.Field=Value</c> a number or switch set as in the scene, and <c>Name.text=Text</c> a GUI text's starting text.
 	/// </summary>
 	static readonly Dictionary<string, string> Layouts = new Dictionary<string, string>
 	{
 		["Splash"] = "GlobalVars SplashMenu $GUIStartSignText @GUISplashLogo",
 		["LevelSelect"] = "LevelSelector",
-		["GameStart"] = "TitleMenu GUIStartLogo SparkleYield Seagull:SeagullYield LiteButton=Buy LiteStrip=BuyStrip ~@Buy ~@BuyStrip ~@PreviousButton ~@HomeButton"
-			+ " @GUINew @GUIContinue @GUIYes @GUINo @GUIEasy @GUINormal @GUIExpert @GUIJoypad @GUITouch @GUITilt @Twitter @Web @Facebook",
+		["GameStart"] = "TitleMenu GUIStartLogo SparkleYield Seagull:SeagullYield LiteButton=Buy LiteStrip=BuyStrip ~@Buy ~@BuyStrip ~@PreviousButton ~@HomeButton GreenText.text=Continue?"
+			+ " ContinueGUI>1.5,0 ConfirmGUI DifficultyGUI>1.5,0 ControlsGUI>1.5,0 TiltGUI>1.5,0 @GUINew>-0.5,0^ContinueGUI @GUIContinue>-0.5,0^ContinueGUI @GUIYes^ConfirmGUI @GUINo^ConfirmGUI"
+			+ " @GUIEasy^DifficultyGUI @GUINormal^DifficultyGUI @GUIExpert^DifficultyGUI @GUIJoypad^ControlsGUI @GUITouch^ControlsGUI @GUITilt^ControlsGUI @Twitter @Web @Facebook",
 		["MapScene"] = "GUIMapScene GUIMapThemes RightArrowIce=MapJungleRight LeftArrowJungle=MapIceLeft RightArrowFire=MapIceRight LeftArrowIce=MapFireLeft"
-			+ " LiteButton=Buy ~@Buy @MapJungleIslands @MapIceIslands @MapFireIslands "
-			+ string.Join(" ", Enumerable.Range(1, 3).SelectMany(g => Enumerable.Range(0, 10).Select(i => $"Icon{g}_{i}=Icon{g}-{i} @Icon{g}-{i}^Map{new[] { "", "Jungle", "Ice", "Fire" }[g]}Islands"))),
+			+ " LiteButton=Buy ~@Buy ~@GameCenterButton MapJungle MapIce MapFire @MapJungleIslands>-0.5,0^MapJungle @MapIceIslands>-0.5,0^MapIce @MapFireIslands>-0.5,0^MapFire"
+			+ " @MapJungleRight>-0.5,0^MapJungle @MapIceLeft>-0.5,0^MapIce @MapIceRight>-0.5,0^MapIce @MapFireLeft>-0.5,0^MapFire "
+			+ string.Join(" ", Enumerable.Range(1, 3).SelectMany(g => Enumerable.Range(0, 10).Select(i => $"Icon{g}_{i}=Icon{g}-{i}"
+				+ string.Concat(new[] { $"@Icon{g}-{i}", $"@Coin{g}_{i}", $"$Text{g}_{i}", $"$CoinText{g}_{i}" }.Select(t => $" {t}^Map{new[] { "", "Jungle", "Ice", "Fire" }[g]}Islands"))))),
 		["Group2Map"] = "MapScreen @GUI-iOS-MapArrowRightFrost",
-		["Coins"] = "GUICoins GUICoinsThemes @ArrowNext %HomeButton",
-		["GameComplete"] = "GUIGameComplete @PauseHomeButton @PauseMapButton",
+		["Coins"] = "GUICoins GUICoinsThemes @NextSign @ArrowNext^NextSign %HomeButton",
+		["GameComplete"] = "GUIGameComplete HomeButton=PauseHomeButton MapButton=PauseMapButton @PauseHomeButton @PauseMapButton",
 	};
 
 	const string Intro = "Island_Intro OpeningScenePlayerJump";
 
 	const string Island = "Ball:PlayerInputs+PlayerSwipe+GroundedJumper+JumpNudger#Player BallNoises:BallRollingNoiseFunctions GUIPauseButton DrownZone PlayerSphere=Ball player=Ball PlayerLivesGUI=PlayerLives GUILevelComplete.NextSignArrow=GUI-iOS-ArrowNext"
+		+ " @NextSign @GUI-iOS-ArrowNext^NextSign GUILevelComplete.DiamondIcon=LevelCompleteDiamondIcon GUIGameOver.DiamondIcon=GameOverDiamondIcon"
 		+ " Chip1Graphic=Chip1 Chip2Graphic=Chip2 Chip3Graphic=Chip3 Chip4Graphic=Chip4 Chip5Graphic=Chip5 SensitivityModule:GUISensitivity"
 		+ " @Chip1^SensitivityModule @Chip2^SensitivityModule @Chip3^SensitivityModule @Chip4^SensitivityModule @Chip5^SensitivityModule"
-		+ " Camera:CameraFollow+Countdown TimeRemaining:TimeRemainingDisplay HudDiamonds:GUIHUDDiamondsRemaining GUIHud GUIHudBR HudOverlay GUICountdownSignNumber"
+		+ " Camera:CameraFollow+Countdown GUIHud TimeRemaining:TimeRemainingDisplay^GUIHud HudDiamonds:GUIHUDDiamondsRemaining^GUIHud HudDiamonds.text=0 $LevelDiamonds^GUIHud"
+		+ " $PlayerLives^GUIHud hudball:GUIBallIcon^GUIHud @HudBallGraphic^GUIHud DiamondIcon:GUIDiamondIcon^GUIHud ClockIcon:GUIClockIcon^GUIHud GUIHudBR HudOverlay GUICountdownSignNumber"
 		+ " GroundMarker LetterBoxTop:Letterbox LetterBoxBottom:Letterbox JoyStick:JoyPad+GUIJoyPad @JoystickUp^JoyStick @JoystickDown^JoyStick @JoystickLeft^JoyStick @JoystickRight^JoyStick"
 		+ " @JoystickBrake^JoyStick JoyPadUp=JoystickUp JoyPadDown=JoystickDown JoyPadLeft=JoystickLeft JoyPadRight=JoystickRight Sign:DemoObjectScript#DemoSign Ground"
 		+ " GUIPauseButton.HomeButton=PauseHomeButton GUIPauseButton.MapButton=PauseMapButton GUIPauseButton.AudioButton=PauseAudioButton"
@@ -77,7 +83,7 @@ static class Scenes
 		foreach (string token in layout.Split(' ', StringSplitOptions.RemoveEmptyEntries))
 		{
 			if (token.Contains('=')) { aliases[token.Split('=')[0]] = token.Split('=')[1]; continue; }
-			string body = token.TrimStart('!', '~').Split('^')[0];
+			string body = token.TrimStart('!', '~').Split('^')[0].Split('>')[0];
 			GameObject go;
 			if (body[0] == '$' || body[0] == '@' || body[0] == '%')
 			{
@@ -95,7 +101,16 @@ static class Scenes
 				if (token[0] == '!') assets.Add(go);
 			}
 			go.active = token[0] != '~';
-			if (token.Contains('^')) go.transform.parent = made[token.Split('^')[1]].transform;
+			if (token.Contains('>'))
+			{
+				float[] at = token.Split('^')[0].Split('>')[1].Split(',').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
+				go.transform.position = new Vector3(at[0], at[1], 0);
+			}
+			if (token.Contains('^'))
+			{
+				go.transform.parent = made[token.Split('^')[1]].transform;
+				go.transform.localPosition = go.transform.position;
+			}
 		}
 		for (bool more = true; more;)
 		{
@@ -103,6 +118,7 @@ static class Scenes
 			foreach (MonoBehaviour b in made.Values.ToList().SelectMany(o => o.Components.OfType<MonoBehaviour>()).ToList())
 				more |= Wire(b);
 		}
+		foreach (var text in aliases.Where(a => a.Key.EndsWith(".text"))) made[text.Key.Split('.')[0]].guiText.text = text.Value;
 		foreach (GameObject go in made.Values)
 			go.collider.isTrigger = go.Components.OfType<MonoBehaviour>().Any(b => b.GetType().GetMethods(Flags).Any(m => m.Name.StartsWith("OnTrigger")));
 		assets.ForEach(Engine.MakeAsset);

@@ -8,9 +8,12 @@ namespace Game.Tests
 		[Fact]
 		public void WonIslandsTallyThenCoinsSaveOnlyBeatenBestsAndOpenTheNextIsland()
 		{
-			string[] win = { "wait 11", "touch Diamond1", "touch Diamond2", "touch Diamond3", "wait 40", "tap GUI-iOS-ArrowNext", "wait 14" };
+			string[] win = { "wait 11", "touch Diamond1", "touch Diamond2", "touch Diamond3", "wait 1", "tap GUI-iOS-ArrowNext", "wait 39", "tap GUI-iOS-ArrowNext", "wait 2",
+				"tap ArrowNext", "wait 12" };
 			string output = Player.Run("Island2Score=99999\nIsland2Time=1\n", new[] { "load 1-0" }.Concat(win).Concat(new[] { "tap ArrowNext", "wait 3", "tap Icon1-1", "wait 2" })
 				.Concat(win).Concat(new[] { "tap HomeButton", "wait 3" }).ToArray());
+			Assert.Contains("nothing named GUI-iOS-ArrowNext on screen", output);
+			Assert.Contains("nothing named ArrowNext on screen", output);
 			Assert.Contains("[text] DiamondsText: Diamonds 3X400", output);
 			Assert.Contains("[scene] Coins", output);
 			Assert.Contains("[text] BestScore: 30200", output);

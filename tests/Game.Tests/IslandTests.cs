@@ -9,6 +9,7 @@ namespace Game.Tests
 		{
 			string output = Player.Run("", "load 1-0", "wait 12", "show");
 			Assert.Contains("[text] LevelDiamonds: /3", output);
+			Assert.Contains("[text] HudDiamonds: 1", output.Split("BallGo")[0]);
 			Assert.Contains("[text] LevelStartSignNumber: Island 1-0", output);
 			Assert.Contains("[text] IslandName: Shipwrecked", output);
 			Assert.Equal(3, output.Split("[sound] Camera: DingSound").Length - 1);
@@ -42,7 +43,7 @@ namespace Game.Tests
 		public void DiamondsAddTimeAndTheLastWinsTheIsland()
 		{
 			string output = Player.Run("", "load 1-0", "wait 11", "touch Diamond1", "touch Sign by Diamond2", "touch Emerald", "touch Diamond2", "touch Diamond3", "wait 1");
-			Assert.Contains("[text] HudDiamonds: 1", output);
+			Assert.Contains("[text] HudDiamonds: 1", output.Split("BallGo")[1]);
 			Assert.Contains("[text] TimeRemaining: 2:08", output);
 			Assert.Contains("[sound] Camera: EmeraldDingAudio", output);
 			Assert.Contains("[text] TimeRemaining: 2:20", output);

@@ -7,8 +7,10 @@ namespace Game.Tests
 		[Fact]
 		public void ANewGameSeedsTheSaveAndGoesToDifficulty()
 		{
-			string output = Player.Run("", "load GameStart", "wait 2", "tap 900 700", "wait 2");
+			string output = Player.Run("", "load GameStart", "wait 2", "tap 900 700", "wait 2", "tap GUINew", "wait 1");
 			Assert.Contains("[text] GreenText: Select Difficulty Level", output);
+			Assert.Contains("nothing named GUINew on screen", output);
+			Assert.DoesNotContain("Are You Sure?", output);
 			Assert.Contains("Island11Status=1", Player.Saved);
 			Assert.Contains("Island21Status=1", Player.Saved);
 		}
@@ -29,7 +31,7 @@ namespace Game.Tests
 		{
 			string output = Player.Run("Island1Status=2\n", "load GameStart", "wait 2", "tap 900 700", "wait 2",
 				"tap GUINew", "wait 1", "tap GUINo", "tap GUIYes", "wait 2");
-			Assert.Contains("[text] GreenText: Continue?", output);
+			Assert.Contains("[text] GreenText: Continue?", output.Split("Are You Sure?")[1]);
 			Assert.Contains("Island1Status=2", Player.Saved);
 		}
 
@@ -57,7 +59,7 @@ namespace Game.Tests
 			string output = Player.Run("", "load GameStart", "wait 2", "tap HelpButton", "wait 2", "tap HomeButton", "wait 2",
 				"tap GameCenterButton", "wait 1.5", "tap Twitter", "wait 1");
 			Assert.Contains("[text] GreenText: News & Updates", output);
-			Assert.Contains("[text] GreenText: Continue?", output);
+			Assert.Contains("[text] GreenText: Continue?", output.Split("News & Updates")[1]);
 			Assert.Contains("[game center] achievements (signed out)", output);
 			Assert.Contains("[open] https://twitter.com/", output);
 			Assert.Contains("[animation] Seagull fades to SeaGull", output);
