@@ -78,7 +78,8 @@ public class Button_IceWall_Down : MonoBehaviour {
 		// alone.
 		if (!GlobalVars.GamePaused) StartCoroutine (MoveCamera ());
 		StartCoroutine (RaiseWall ());
-		StartCoroutine (ButtonDrop ());
+		// MoveCamera drops the button itself, so it is dropped here only when paused.
+		if (GlobalVars.GamePaused) StartCoroutine (ButtonDrop ());
 		Triggered = true;
 	}
 	

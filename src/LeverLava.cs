@@ -130,6 +130,8 @@ public class LeverLava : MonoBehaviour
 	
 	public IEnumerator MoveCamera () 
 	{
+		// A flip back during a running shot keeps that shot, so its saved camera position stands.
+		if (GlobalVars.ButtonOverhead) yield break;
 		GlobalVars.ButtonOverhead = true;
 		
 		var Cam2 = GameObject.FindWithTag("MainCamera");

@@ -88,7 +88,9 @@ public class LeverSmasher : MonoBehaviour
 	public virtual IEnumerator MoveCamera()
 	{
 		// While this is set, PlayerInputs.FixedUpdate zeroes and sleeps the ball, so the player is
-		// frozen for the cut.
+		// frozen for the cut. A flip back during a running shot keeps that shot, so its saved
+		// camera position stands.
+		if (GlobalVars.ButtonOverhead) yield break;
 		GlobalVars.ButtonOverhead = true;
 		GameObject Cam2 = GameObject.FindWithTag("MainCamera");
 		ResetCamera = Cam2.transform.position;

@@ -33,7 +33,7 @@ public class Platform : MonoBehaviour
 	/// PlatformStart and PlatformEnd are world coordinates on x when IsX is set, otherwise on z.
 	/// Update starts a new copy of this every unpaused frame, and each copy moves one frame's step.
 	/// At an end the position is clamped every frame until the first copy to finish its Pause wait
-	/// flips the direction.
+	/// flips the direction and takes the first step back; copies that find it flipped stop there.
 	/// </summary>
 	public virtual IEnumerator MovePlatform()
 	{
@@ -55,6 +55,7 @@ public class Platform : MonoBehaviour
 				position2.x = num3;
 				CachedTransform.position = position2;
 				yield return new WaitForSeconds(Pause);
+				if (!flipper) yield break;
 				flipper = false;
 			}
 			if (!flipper)
@@ -75,6 +76,7 @@ public class Platform : MonoBehaviour
 				position4.x = num6;
 				CachedTransform.position = position4;
 				yield return new WaitForSeconds(Pause);
+				if (flipper) yield break;
 				flipper = true;
 			}
 		}
@@ -96,6 +98,7 @@ public class Platform : MonoBehaviour
 				position6.z = num9;
 				CachedTransform.position = position6;
 				yield return new WaitForSeconds(Pause);
+				if (!flipper) yield break;
 				flipper = false;
 			}
 			if (!flipper)
@@ -114,6 +117,7 @@ public class Platform : MonoBehaviour
 				position8.z = num12;
 				CachedTransform.position = position8;
 				yield return new WaitForSeconds(Pause);
+				if (flipper) yield break;
 				flipper = true;
 			}
 		}

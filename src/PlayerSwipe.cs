@@ -137,7 +137,7 @@ public class PlayerSwipe : MonoBehaviour
             
             if (T <= -1.5f && T > -2)
             {
-               C = T + 2;
+               C = Mathf.Abs(T) - 1.5f;
                C = (2 * Nudge) * C; 
                NudgeZ = Nudge - C;
                NudgeX = -Nudge;

@@ -8,18 +8,22 @@ namespace Game.Tests
 		public void SwitchesCutToWhatTheyMoveAndFireOnce()
 		{
 			string output = Player.Run("", "load 1-0", "wait 11", "touch Button_Platform", "wait 0.5", "show Camera", "tap GUI-PauseButton", "wait 1", "show Platform",
-				"touch Button_Platform", "wait 2", "show Camera", "touch Button_IceWall_Up", "wait 1", "show IceWall", "touch Button_Lava", "wait 2", "show Lava",
-				"tip LeverLava 0.3", "wait 2", "show Lava", "tip LeverSmasher 0.3", "wait 0.5", "show Squasher", "touch Button_The_Maze", "wait 2", "show DropThis");
+				"touch Button_Platform", "wait 1", "show Platform", "wait 1", "show Camera", "touch Button_IceWall_Up", "wait 1", "show IceWall", "touch Button_Lava", "wait 2", "show Lava",
+				"tip LeverLava 0.3", "wait 2", "show Lava", "tip LeverSmasher 0.3", "wait 0.5", "show Squasher", "touch Button_The_Maze", "wait 2", "show DropThis",
+				"wait 3", "place Camera 0 5 0", "tip LeverLava -0.3", "wait 1", "tip LeverLava 0.3", "wait 4", "show Camera");
 			Assert.Contains("Camera at (0.0, 0.0, 0.0)", output);
 			Assert.Contains("nothing named GUI-PauseButton on screen", output);
 			Assert.Contains("Platform at (0.0, 0.0, 3.0)", output);
 			Assert.Single(output.Split("Button_Platform plays")[1..]);
+			Assert.Contains("Platform at (0.0, 0.0, 2.2)", output);
 			Assert.Contains("Camera at (3.0, 0.0, -7.0)", output);
+			Assert.Equal(2, output.Split("Button_IceWall_Up: ButtonSound").Length - 1);
 			Assert.Contains("IceWall at (0.0, 2.0, 0.0)", output);
 			Assert.Contains("Lava at (0.0, 0.0, 0.0) scale (0.0, 0.0, 0.0)", output);
 			Assert.Contains("Lava at (0.0, 0.0, 0.0) scale (1.0, 2.0, 1.0)", output);
 			Assert.Contains("Squasher at (0.0, -0.1, 0.0)", output);
 			Assert.Contains("DropThis at (0.0, -2.0, 0.0)", output);
+			Assert.Contains("Camera at (3.0, 5.0, -7.0)", output);
 		}
 
 		[Fact]

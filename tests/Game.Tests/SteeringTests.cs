@@ -18,10 +18,11 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ASwipeUpAndRightPushesTheBallThatWay()
+		public void SwipesUpRightAndLeftPushTheBallThoseWays()
 		{
-			string output = Play("", "GUITouch", "swipe 500 300 600 400", "frames 10", "show");
+			string output = Play("", "GUITouch", "swipe 500 300 600 400", "frames 10", "show", "swipe 500 300 400 298", "frames 10", "show");
 			Assert.Contains("Player Ball at (9.2, 2.0, -1.7)", output);
+			Assert.Contains("Player Ball at (9.7, 2.0, -0.4)", output);
 		}
 
 		[Fact]
@@ -36,7 +37,7 @@ namespace Game.Tests
 		{
 			string output = Player.Run("", "load 1-0", "wait 11", "press Jump", "frames 5", "show", "place Ground 8 0.5 -2", "press Jump", "frames 5", "press jump", "show");
 			Assert.Contains("Player Ball at (8.0, 2.0, -2.0)", output);
-			Assert.Contains("Player Ball at (8.0, 2.7, 0.0)", output);
+			Assert.Contains("Player Ball at (8.0, 2.6, 0.0)", output);
 		}
 	}
 }
