@@ -152,10 +152,10 @@ public class GUICoins : MonoBehaviour
 		if (GlobalVars.IsLite && Application.platform == RuntimePlatform.IPhonePlayer) {
 			CoinGraphic8.guiTexture.texture = GameCenterTexture;
 		}
-		if (GlobalVars.CurrentLevel >= 11 && GlobalVars.CurrentLevel < 20) {
+		if (GlobalVars.CurrentLevel >= 11 && GlobalVars.CurrentLevel <= 20) {
 			Paper.guiTexture.color = new Color (0.54f, 0.640000f, 0.93f, 0.5f);
 		}
-		if (GlobalVars.CurrentLevel >= 21 && GlobalVars.CurrentLevel < 30) {
+		if (GlobalVars.CurrentLevel >= 21 && GlobalVars.CurrentLevel <= 30) {
 			Paper.guiTexture.color = new Color (0.67f, 0.38f, 0.38f, 0.5f);
 		}
 		// The home button starts at viewport y -1, off screen. SlideUpNextSign moves it to y 1
@@ -998,12 +998,14 @@ public class GUICoins : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Clicked keeps the name of the last element under the pointer, even after the pointer leaves
-	/// it. ButtonClicked lets only one of Home or Next start a scene load.
+	/// Clicked is the element under the pointer, or empty over empty space. ButtonClicked lets
+	/// only one of Home or Next start a scene load.
 	/// </summary>
 	public virtual void  OnGUI (){
 		if (test.HitTest (Input.mousePosition) != null) {
 			Clicked = (test.HitTest (Input.mousePosition)).name;
+		} else {
+			Clicked = string.Empty;
 		}
 		if (Input.GetMouseButtonDown(0) && Clicked == "HomeButton" && !ButtonClicked) {
 			ButtonClicked = true;
@@ -1020,8 +1022,7 @@ public class GUICoins : MonoBehaviour
 	}
 
 	public virtual void  Update (){
-		// Swiping is ignored until the tally has finished and after Home or Next has been pointed
-		// at.
+		// Swiping is ignored until the tally has finished and while Home or Next is pointed at.
 		if (!CoinsReady || Clicked == "ArrowNext" || Clicked == "HomeButton") {
 			return;
 		}

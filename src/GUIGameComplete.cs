@@ -244,8 +244,9 @@ public class GUIGameComplete : MonoBehaviour {
 	public virtual void OnGUI()
 	{
 
-	// n keeps the name of the last element hit and is not cleared on a miss.
+	// n is the element under the pointer, or empty over empty space.
 	if (test.HitTest(Input.mousePosition) != null) n = test.HitTest(Input.mousePosition).name;
+	else n = string.Empty;
 
 	
 	// QuitButton lets only the first press of either button start a load.

@@ -205,7 +205,8 @@ public class GUIGameOver : MonoBehaviour
     public virtual IEnumerator SlideUp(object target)
     {
         // Ten steps of 0.1 lift a sign from the y = -1 set in Start to y = 0. The left leaves
-        // branch also moves the right leaves by the same amount.
+        // branch also moves the right leaves by the same amount, and the game over branch the
+        // skull.
         if (RuntimeServices.EqualityOperator(target, LeavesLeft))
         {
             for (i1 = 0; i1 <= 9; i1++)
@@ -239,6 +240,9 @@ public class GUIGameOver : MonoBehaviour
                 var position = GameOverSign.transform.position;
                 position.y = GameOverSign.transform.position.y + 0.1f;
                 GameOverSign.transform.position = position;
+                var skullPosition = SkullAndCrossbones.transform.position;
+                skullPosition.y = SkullAndCrossbones.transform.position.y + 0.1f;
+                SkullAndCrossbones.transform.position = skullPosition;
                 yield return typeof(WaitForEndOfFrame);
             }
         }
@@ -334,9 +338,9 @@ public class GUIGameOver : MonoBehaviour
     public virtual IEnumerator TallyScores()
     {
         // The level's diamond count is copied, zeroed, then counted back up one at a time, so the
-        // label climbs from 0 and ends on the original count. With temp = 3 and DiamondValue = 10,
-        // PlayerScore grows by 30 over about 0.3 seconds. With temp = 0 the loop is skipped and
-        // the label is left as set in Main.
+        // label climbs from 0 and ends on the original count. With temp = 3, DiamondValue = 10 and
+        // ScoreModifier = 2, PlayerScore grows by 60 over about 0.3 seconds. With temp = 0 the
+        // loop is skipped and the label is left as set in Main.
         temp = GlobalVars.DiamondsCollectedThisLevel;
         GlobalVars.DiamondsCollectedThisLevel = 0;
         StartCoroutine_Auto(SlideUp(DiamondsSign));
@@ -346,7 +350,7 @@ public class GUIGameOver : MonoBehaviour
         for (i9 = 1; i9 <= temp; i9++)
         {
             StartCoroutine_Auto(Pulse(DiamondIcon));
-            GlobalVars.PlayerScore += GlobalVars.DiamondValue;
+            GlobalVars.PlayerScore += GlobalVars.DiamondValue * GlobalVars.ScoreModifier;
             GlobalVars.DiamondsCollectedThisLevel++;
             DiamondsText.text = "Diamonds " + GlobalVars.DiamondsCollectedThisLevel + "X" +
                                 (GlobalVars.DiamondValue * GlobalVars.ScoreModifier);
@@ -355,7 +359,7 @@ public class GUIGameOver : MonoBehaviour
         }
 
         // Bonus gems use the same copy, zero and recount pattern as diamonds, but are added with
-        // EmeraldValue.
+        // EmeraldValue times the score modifier.
         temp2 = GlobalVars.EmeraldsCollectedThisLevel;
         GlobalVars.EmeraldsCollectedThisLevel = 0;
         StartCoroutine_Auto(SlideUp(BonusesSign));
@@ -363,7 +367,7 @@ public class GUIGameOver : MonoBehaviour
         for (i10 = 1; i10 <= temp2; i10++)
         {
             StartCoroutine_Auto(Pulse(BonusesIcon));
-            GlobalVars.PlayerScore += GlobalVars.EmeraldValue;
+            GlobalVars.PlayerScore += GlobalVars.EmeraldValue * GlobalVars.ScoreModifier;
             GlobalVars.EmeraldsCollectedThisLevel++;
             BonusesText.text = "Bonuses " + GlobalVars.EmeraldsCollectedThisLevel + "X" +
                                (GlobalVars.EmeraldValue * GlobalVars.ScoreModifier);
@@ -441,10 +445,10 @@ public class GUIGameOver : MonoBehaviour
         // Clicks are handled only while GlobalVars.GameOver is set. test must already be assigned
         // by Main before this runs.
         if (!GlobalVars.GameOver) return;
-        // n keeps the last element hit, so a click checks against whatever element was last under
-        // the pointer.
+        // n is the element under the pointer, or empty over empty space.
         if ((test.HitTest(Input.mousePosition) != null))
             n = test.HitTest(Input.mousePosition).name;
+        else n = string.Empty;
 
         // TimeUpButton is set on the first click, so Retry starts only once.
         if (Input.GetMouseButtonDown(0) && n == "GUIGameOverRetrySign" && !GlobalVars.TimeUpButton)

@@ -379,7 +379,7 @@ public class GUILevelComplete : MonoBehaviour {
 		for(i8 = 1; i8 <= temp; i8++){
 			yield return StartCoroutine(Pulse(DiamondIcon));
 			
-			GlobalVars.PlayerScore += GlobalVars.DiamondValue;
+			GlobalVars.PlayerScore += GlobalVars.DiamondValue * GlobalVars.ScoreModifier;
 			GlobalVars.DiamondsCollectedThisLevel++;
 
 			DiamondsText.text = "Diamonds " + GlobalVars.DiamondsCollectedThisLevel + "X" + (GlobalVars.DiamondValue * GlobalVars.ScoreModifier).ToString();
@@ -397,7 +397,7 @@ public class GUILevelComplete : MonoBehaviour {
 		for(i9 = 1; i9 <= temp2; i9++){
 			yield return StartCoroutine(Pulse(BonusesIcon));
 			
-			GlobalVars.PlayerScore += GlobalVars.EmeraldValue;
+			GlobalVars.PlayerScore += GlobalVars.EmeraldValue * GlobalVars.ScoreModifier;
 			GlobalVars.EmeraldsCollectedThisLevel++;
 
 			BonusesText.text = "Bonuses " + GlobalVars.EmeraldsCollectedThisLevel + "X" + (GlobalVars.EmeraldValue * GlobalVars.ScoreModifier).ToString();
@@ -443,9 +443,9 @@ public class GUILevelComplete : MonoBehaviour {
 		// Input is ignored until the level has been won.
 		if(!GlobalVars.LevelSuccess) return;
 			
-		// n is set only when something is under the pointer, so it keeps the last name hit. A
-		// click on empty space after hovering the arrow still counts as a click on the arrow.
+		// n is the element under the pointer, or empty over empty space.
 		if(test.HitTest(Input.mousePosition))	n = test.HitTest(Input.mousePosition).name;
+		else n = string.Empty;
 			
 		if(Input.GetMouseButtonDown(0)){
 			// TimeUpButton guards against a second click starting Load again while it is already

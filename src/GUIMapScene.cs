@@ -1041,10 +1041,8 @@ public class GUIMapScene : MonoBehaviour {
 		if(System.Object.Equals(PulsePosition, "1_8"))if(GlobalVars.CurrentLevel == 8) {yield return new WaitForSeconds(1);Icon1_8.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon1_8.guiTexture.texture = IconUnlocked;
 		if(System.Object.Equals(PulsePosition, "1_9"))if(GlobalVars.CurrentLevel == 9) {yield return new WaitForSeconds(1);Icon1_9.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon1_9.guiTexture.texture = IconUnlocked;
 
-		// Ice index 0 and fire index 0 compare against level 0, not 10 and 20, so after finishing
-		// the last island of the previous map they show the unlocked icon without the delay and
-		// sound.
-		if(System.Object.Equals(PulsePosition, "2_0"))if(GlobalVars.CurrentLevel == 0) {yield return new WaitForSeconds(1);Icon2_0.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_0.guiTexture.texture = IconUnlocked;
+		// Ice index 0 and fire index 0 match levels 10 and 20, the last islands of the maps before.
+		if(System.Object.Equals(PulsePosition, "2_0"))if(GlobalVars.CurrentLevel == 10) {yield return new WaitForSeconds(1);Icon2_0.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_0.guiTexture.texture = IconUnlocked;
 		if(System.Object.Equals(PulsePosition, "2_1"))if(GlobalVars.CurrentLevel == 11) {yield return new WaitForSeconds(1);Icon2_1.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_1.guiTexture.texture = IconUnlocked;
 		if(System.Object.Equals(PulsePosition, "2_2"))if(GlobalVars.CurrentLevel == 12) {yield return new WaitForSeconds(1);Icon2_2.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_2.guiTexture.texture = IconUnlocked;
 		if(System.Object.Equals(PulsePosition, "2_3"))if(GlobalVars.CurrentLevel == 13) {yield return new WaitForSeconds(1);Icon2_3.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_3.guiTexture.texture = IconUnlocked;
@@ -1055,7 +1053,7 @@ public class GUIMapScene : MonoBehaviour {
 		if(System.Object.Equals(PulsePosition, "2_8"))if(GlobalVars.CurrentLevel == 18) {yield return new WaitForSeconds(1);Icon2_8.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_8.guiTexture.texture = IconUnlocked;
 		if(System.Object.Equals(PulsePosition, "2_9"))if(GlobalVars.CurrentLevel == 19) {yield return new WaitForSeconds(1);Icon2_9.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_9.guiTexture.texture = IconUnlocked;
 
-		if(System.Object.Equals(PulsePosition, "3_0"))if(GlobalVars.CurrentLevel == 0) {yield return new WaitForSeconds(1);Icon3_0.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_0.guiTexture.texture = IconUnlocked;
+		if(System.Object.Equals(PulsePosition, "3_0"))if(GlobalVars.CurrentLevel == 20) {yield return new WaitForSeconds(1);Icon3_0.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_0.guiTexture.texture = IconUnlocked;
 		if(System.Object.Equals(PulsePosition, "3_1"))if(GlobalVars.CurrentLevel == 21) {yield return new WaitForSeconds(1);Icon3_1.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_1.guiTexture.texture = IconUnlocked;
 		if(System.Object.Equals(PulsePosition, "3_2"))if(GlobalVars.CurrentLevel == 22) {yield return new WaitForSeconds(1);Icon3_2.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_2.guiTexture.texture = IconUnlocked;
 		if(System.Object.Equals(PulsePosition, "3_3"))if(GlobalVars.CurrentLevel == 23) {yield return new WaitForSeconds(1);Icon3_3.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_3.guiTexture.texture = IconUnlocked;
@@ -1094,9 +1092,9 @@ public class GUIMapScene : MonoBehaviour {
 	}
 	
 	public virtual void OnGUI (){
-		// Clicked keeps the last element name hit by the pointer. It is not cleared when nothing
-		// is hit, so a later click on empty space still acts on the old name.
+		// Clicked is the element under the pointer, or empty over empty space.
 		if(test.HitTest(Input.mousePosition) != null) Clicked = test.HitTest(Input.mousePosition).name;
+		else Clicked = string.Empty;
 		if(Input.GetMouseButtonDown (0) && Clicked == "GameCenterButton" && !ButtonClicked) StartCoroutine(LoadGameCenter());
 		
 		// The Buy link sets ButtonClicked and never clears it, so after one tap every other button

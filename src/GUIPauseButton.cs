@@ -302,10 +302,9 @@ public partial class GUIPauseButton : MonoBehaviour
 	public virtual void Update ()
 	{
 
-		// While a touch begins anywhere other than the pause buttons, or while a button action is
-		// running, the whole frame is skipped. n still holds the previous frame's name here
-		// because it is cleared at the end of Update.
-		if ((((Input.touchCount > 0) && (Input.GetTouch(0).phase == TouchPhase.Began)) && ((n != "GUI-PauseButton") && (n != "GUI-PauseButtonPressed"))) || ButtonPressed)
+		// While a touch begins away from every GUI element, or while a button action is running,
+		// the whole frame is skipped.
+		if ((((Input.touchCount > 0) && (Input.GetTouch(0).phase == TouchPhase.Began)) && (test.HitTest(Input.mousePosition) == null)) || ButtonPressed)
 		{
 			return;
 		}
@@ -366,14 +365,13 @@ public partial class GUIPauseButton : MonoBehaviour
 			SensitivityModule.gameObject.SetActiveRecursively(false);
 			SensitivityFunctions.LoadSignUp();
 		}
-		// ButtonPressed is set first so later taps are ignored while the scene loads.
-		// CloseSensitivity clears it again, and the check at the top of Update does not hold it
-		// for the rest of the load.
+		// ButtonPressed is set after CloseSensitivity, which clears it, so later taps are ignored
+		// while the scene loads.
 		if (((Input.GetMouseButtonDown(0) && (n == "PauseHomeButton")) && (!ButtonPressed)))
 		{
-			ButtonPressed = true;
 			HomeButton.guiTexture.texture = HomeButtonPressed;
 			CloseSensitivity();
+			ButtonPressed = true;
 			StartCoroutine(ButtonLoadHome());
 		}
 		if (((Input.GetMouseButtonDown(0) && (n == "PauseSensitivityButton")) && (!ButtonPressed)))
@@ -386,9 +384,9 @@ public partial class GUIPauseButton : MonoBehaviour
 		}
 		if (((Input.GetMouseButtonDown(0) && (n == "PauseMapButton")) && (!ButtonPressed)))
 		{
-			ButtonPressed = true;
 			MapButton.guiTexture.texture = MapButtonPressed;
 			CloseSensitivity();
+			ButtonPressed = true;
 			StartCoroutine(ButtonLoadMap());
 		}
 		if (((Input.GetMouseButtonDown(0) && (n == "PauseAudioButton")) && (!ButtonPressed)))

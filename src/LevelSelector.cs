@@ -19,9 +19,11 @@ public class LevelSelector : MonoBehaviour
 		{
 			HoveredName = test.HitTest(Input.mousePosition).name;
 		}
-		// Any left click loads scene 0, wherever it lands.
-		if (Input.GetMouseButtonDown(0))
+		// Any left click loads scene 0, wherever it lands. StartButton keeps the OnGUI calls of the
+		// same frame from starting the load again.
+		if (Input.GetMouseButtonDown(0) && !StartButton)
 		{
+			StartButton = true;
 			MonoBehaviour.print("test");
 			StartCoroutine(Load(0));
 		}

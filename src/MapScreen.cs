@@ -62,11 +62,15 @@ public class MapScreen : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// pop keeps the last name hit even after the pointer leaves. ButtonPressed stops a second
-		// press from starting another load.
+		// pop is the element under the pointer, or empty over empty space. ButtonPressed stops a
+		// second press from starting another load.
 		if (test.HitTest(Input.mousePosition) != null)
 		{
 			pop = test.HitTest(Input.mousePosition).name;
+		}
+		else
+		{
+			pop = string.Empty;
 		}
 		if (Input.GetMouseButtonDown(0) && pop == "GUI-iOS-MapArrowRightFrost" && !ButtonPressed)
 		{

@@ -241,12 +241,13 @@ public class SplashMenu : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// n keeps the last name hit, because it is only overwritten when something is under the
-	/// cursor.
+	/// n is the element under the pointer, or empty over empty space.
 	/// </summary>
 	public void OnGUI () {
 		if(test.HitTest(Input.mousePosition) != null)
 			n = test.HitTest(Input.mousePosition).name;
+		else
+			n = string.Empty;
 		if(Input.GetMouseButtonDown(0))
 			if(n == "GUIStartSignText" || n == "GUISplashLogo")
 				if(!StartButton) {

@@ -309,6 +309,7 @@ public class TitleMenu : MonoBehaviour
 				Vector3 vector2 = StartSign.transform.position;
 				vector2.y = y2;
 				StartSign.transform.position = vector2;
+				yield return typeof(WaitForEndOfFrame);
 			}
 		}
 		if (RuntimeServices.EqualityOperator(target, ConfirmGUI))
@@ -426,7 +427,7 @@ public class TitleMenu : MonoBehaviour
 			Check1.gameObject.active = false;
 			Check2.gameObject.active = false;
 			StartCoroutine_Auto(MoveCameraReverse());
-			StartCoroutine_Auto(GreenHeader(0));
+			yield return StartCoroutine_Auto(GreenHeader(0));
 			GreenText.text = "Continue?";
 			StartCoroutine_Auto(GreenHeader(1));
 			while (DifficultyGUI.transform.position.x < 1.5f)
@@ -521,7 +522,7 @@ public class TitleMenu : MonoBehaviour
 		CurrentState = "Confirm";
 		PlayBamboo();
 		yield return new WaitForSeconds(0.5f);
-		StartCoroutine_Auto(GreenHeader(0));
+		yield return StartCoroutine_Auto(GreenHeader(0));
 		GreenText.text = "Are You Sure?";
 		StartCoroutine_Auto(GreenHeader(1));
 		StartCoroutine_Auto(SlideUp(ConfirmGUI));
@@ -643,7 +644,7 @@ public class TitleMenu : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		CurrentState = "Difficulty";
 		StartCoroutine_Auto(MoveCameraReverse());
-		StartCoroutine_Auto(GreenHeader(0));
+		yield return StartCoroutine_Auto(GreenHeader(0));
 		GreenText.text = "Select Difficulty Level";
 		StartCoroutine_Auto(GreenHeader(1));
 		Check3.gameObject.active = false;
@@ -980,7 +981,7 @@ public class TitleMenu : MonoBehaviour
 		GlobalVars.UseJoy = false;
 		PlayBamboo();
 		yield return new WaitForSeconds(1f);
-		StartCoroutine_Auto(GreenHeader(0));
+		yield return StartCoroutine_Auto(GreenHeader(0));
 		GreenText.text = "Loading...";
 		StartCoroutine_Auto(GreenHeader(1));
 		Load();
@@ -994,7 +995,7 @@ public class TitleMenu : MonoBehaviour
 		GlobalVars.UseTilt = false;
 		PlayBamboo();
 		yield return new WaitForSeconds(1f);
-		StartCoroutine_Auto(GreenHeader(0));
+		yield return StartCoroutine_Auto(GreenHeader(0));
 		GreenText.text = "Loading...";
 		StartCoroutine_Auto(GreenHeader(1));
 		Load();
@@ -1027,7 +1028,7 @@ public class TitleMenu : MonoBehaviour
 		// scene loads.
 		GreenText.text = "GET READY!";
 		yield return new WaitForSeconds(3f);
-		StartCoroutine_Auto(GreenHeader(0));
+		yield return StartCoroutine_Auto(GreenHeader(0));
 		GreenText.text = "Loading...";
 		StartCoroutine_Auto(GreenHeader(1));
 		Load();
@@ -1085,17 +1086,13 @@ public class TitleMenu : MonoBehaviour
 			if (Input.GetMouseButtonDown(0) && n == "Twitter" && !BackButton)
 			{
 				BackButton = true;
-				// On Android the sound plays and BackButton is cleared right after opening the
-				// link. On other platforms BackButton stays set, blocking further link taps.
+				// On Android the sound plays. BackButton is cleared right after opening the link.
 				if (Application.platform == RuntimePlatform.Android)
 				{
 					PlayBamboo();
 				}
 				Application.OpenURL("https://twitter.com/#!/ExampleStudio");
-				if (Application.platform == RuntimePlatform.Android)
-				{
-					BackButton = false;
-				}
+				BackButton = false;
 			}
 			if (Input.GetMouseButtonDown(0) && n == "Web" && !BackButton)
 			{
@@ -1105,10 +1102,7 @@ public class TitleMenu : MonoBehaviour
 					PlayBamboo();
 				}
 				Application.OpenURL("http://www.game-site.example");
-				if (Application.platform == RuntimePlatform.Android)
-				{
-					BackButton = false;
-				}
+				BackButton = false;
 			}
 			if (Input.GetMouseButtonDown(0) && n == "Facebook" && !BackButton)
 			{
@@ -1118,10 +1112,7 @@ public class TitleMenu : MonoBehaviour
 					PlayBamboo();
 				}
 				Application.OpenURL("http://www.facebook.com/pages/Example-Game/000000000000000");
-				if (Application.platform == RuntimePlatform.Android)
-				{
-					BackButton = false;
-				}
+				BackButton = false;
 			}
 			// Buy and BuyStrip open the same store link. The else-if means at most one of them
 			// handles a tap.
@@ -1135,10 +1126,7 @@ public class TitleMenu : MonoBehaviour
 						PlayBamboo();
 					}
 					Application.OpenURL("http://itunes.apple.com/us/app/example-game/id000000000?ls=1&mt=8");
-					if (Application.platform == RuntimePlatform.Android)
-					{
-						BackButton = false;
-					}
+					BackButton = false;
 				}
 			}
 			else if (Input.GetMouseButtonDown(0) && n == "BuyStrip" && !BackButton)
@@ -1149,10 +1137,7 @@ public class TitleMenu : MonoBehaviour
 					PlayBamboo();
 				}
 				Application.OpenURL("http://itunes.apple.com/us/app/example-game/id000000000?ls=1&mt=8");
-				if (Application.platform == RuntimePlatform.Android)
-				{
-					BackButton = false;
-				}
+				BackButton = false;
 			}
 			if (Input.GetMouseButtonDown(0) && n == "GameCenterButton" && !BackButton)
 			{

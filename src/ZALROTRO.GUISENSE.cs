@@ -145,10 +145,14 @@ public class GUISensitivity : MonoBehaviour
             return;
         }
 
-        // hoveredName changes only on a hit. Over empty space it keeps the last name.
+        // hoveredName is the element under the pointer, or empty over empty space.
         if (null != test.HitTest(Input.mousePosition))
         {
             hoveredName = test.HitTest(Input.mousePosition).name;
+        }
+        else
+        {
+            hoveredName = string.Empty;
         }
 
         // The chip names must match the GUI element names in the scene, or the click does nothing.

@@ -253,6 +253,10 @@ public class GUITimesUp : MonoBehaviour
         {
             hoveredName = test.HitTest(Input.mousePosition).name;
         }
+        else
+        {
+            hoveredName = string.Empty;
+        }
 
         if (Input.GetMouseButtonDown(0)
             && RuntimeServices.EqualityOperator(hoveredName, "GUI-iOS-RetrySign") && !GlobalVars.TimeUpButton)

@@ -16,12 +16,14 @@ namespace Game.Tests
 		public void TheSaveDecidesWhichIslandsOpen()
 		{
 			string output = Player.Run("Island1Status=2\nIsland2Status=1\n", "load MapScene", "wait 3", "show", "tap Icon3-0",
-				"tap MapJungleRight", "wait 2", "tap MapIceLeft", "wait 2", "tap Icon1-5", "wait 1", "tap Icon1-1", "wait 2");
+				"tap MapJungleRight", "wait 2", "tap MapIceLeft", "wait 2", "tap Icon1-5", "wait 1", "hold Icon1-1 1 1", "tap 5 5", "wait 2",
+				"tap Icon1-1", "wait 2");
 			Assert.Contains("Icon1-0 shows IslandIconB", output);
 			Assert.Contains("Icon1-1 shows IconUnlocked", output);
 			Assert.Contains("[text] MapName: Frostbite Floes", output);
 			Assert.DoesNotContain("[scene] 1-5", output);
 			Assert.Contains("nothing named Icon3-0 on screen", output);
+			Assert.DoesNotContain("nothing named Icon1-1", output);
 			Assert.Contains("[scene] 1-1", output);
 		}
 	

@@ -19,7 +19,8 @@ namespace Game.Tests
 		public void ASavedGameAsksAreYouSureAndYesWipesTheSave()
 		{
 			string output = Player.Run("Island1Status=2\nIsland5Status=2\n", "load GameStart", "wait 2", "tap 900 700", "wait 2",
-				"tap GUINew", "wait 1", "tap GUIYes", "wait 3");
+				"tap GUINew", "wait 0.5", "frames 1", "show GreenSign", "wait 0.5", "tap GUIYes", "wait 3");
+			Assert.Contains("GreenSign at (0.0, 2.0, 0.0)", output);
 			Assert.Contains("[text] GreenText: Are You Sure?", output);
 			Assert.DoesNotContain("Island5Status", Player.Saved);
 			Assert.Contains("Island1Status=0", Player.Saved);
@@ -57,11 +58,12 @@ namespace Game.Tests
 		public void HelpHomeGameCenterAndLinks()
 		{
 			string output = Player.Run("", "load GameStart", "wait 2", "tap HelpButton", "wait 2", "tap HomeButton", "wait 2",
-				"tap GameCenterButton", "wait 1.5", "tap Twitter", "wait 1");
+				"tap GameCenterButton", "wait 1.5", "tap Twitter", "wait 1", "tap Web");
 			Assert.Contains("[text] GreenText: News & Updates", output);
 			Assert.Contains("[text] GreenText: Continue?", output.Split("News & Updates")[1]);
 			Assert.Contains("[game center] achievements (signed out)", output);
 			Assert.Contains("[open] https://twitter.com/", output);
+			Assert.Contains("[open] http://www.game-site.example", output);
 			Assert.Contains("[animation] Seagull fades to SeaGull", output);
 		}
 	}
