@@ -32,9 +32,8 @@ public class Button_Lava : MonoBehaviour
 
 		for(i = 0; i < 19; i++)
 		{
-			var temp1 = transform.position.y - (0.01f);
 			var temp2 = transform.position;
-			temp2.y = temp1;
+			temp2.y -= 0.01f;
 			transform.position = temp2;
 			yield return new WaitForEndOfFrame();	
 		}
@@ -91,9 +90,8 @@ public class Button_Lava : MonoBehaviour
 		// loop then zeroes all three axes.
 		while(Target.transform.localScale.y >= 0)
 		{
-			var temp1 = Target.transform.localScale.y - (0.02f);
 			var temp2 =  Target.transform.localScale;
-			temp2.y = temp1;
+			temp2.y -= 0.02f;
 			Target.transform.localScale = temp2;
 			yield return new WaitForEndOfFrame();
 		}
@@ -107,28 +105,24 @@ public class Button_Lava : MonoBehaviour
 
 		// Moving both HUD roots to y = -2 takes them off the 0..1 viewport range that GUI elements
 		// use. CloseLetterBox puts them back at 0.
-		var temp1 = -2;
 		var temp2 = HudToHide.transform.position;
-		temp2.y = temp1;
+		temp2.y = -2;
 		HudToHide.transform.position = temp2;
 
-		var temp3 = -2;
 		var temp4 = PauseToHide.transform.position;
-		temp4.y = temp3;
+		temp4.y = -2;
 		PauseToHide.transform.position = temp4;
 
 		// The loop runs 26 frames at 2 pixels each, so each bar moves 52 pixels. CloseLetterBox
 		// moves them back by the same amount.
 		for(n = 0; n <= 25; n++)
 		{			
-			var temp5 = LetterBoxTop.guiTexture.pixelInset.y - (2);
 			var temp6 = LetterBoxTop.guiTexture.pixelInset;
-			temp6.y = temp5;
+			temp6.y -= 2;
 			LetterBoxTop.guiTexture.pixelInset = temp6;	
 
-			var temp7 = LetterBoxBottom.guiTexture.pixelInset.y + (2);
 			var temp8 = LetterBoxBottom.guiTexture.pixelInset;
-			temp8.y = temp7;
+			temp8.y += 2;
 			LetterBoxBottom.guiTexture.pixelInset = temp8;	
 			yield return new WaitForEndOfFrame();
 		}
@@ -138,26 +132,22 @@ public class Button_Lava : MonoBehaviour
 	{
 		for(n = 0; n <= 25; n++)
 		{
-			var temp9 = LetterBoxTop.guiTexture.pixelInset.y + (2);
 			var tempRec1 = LetterBoxTop.guiTexture.pixelInset;
-			tempRec1.y = temp9;
+			tempRec1.y += 2;
 			LetterBoxTop.guiTexture.pixelInset = tempRec1;
 
-			var temp10 = LetterBoxBottom.guiTexture.pixelInset.y - (2);
 			var tempRec2 = LetterBoxBottom.guiTexture.pixelInset;
-			tempRec2.y = temp10;
+			tempRec2.y -= 2;
 			LetterBoxBottom.guiTexture.pixelInset = tempRec2;	
 			yield return new WaitForEndOfFrame();
 		}
 
-		var temp11 = 0;
 		var temp12 = HudToHide.transform.position;
-		temp12.y = temp11;
+		temp12.y = 0;
 		HudToHide.transform.position = temp12;
 
-		var temp13 = 0;
 		var temp14 = PauseToHide.transform.position;
-		temp14.y = temp13;
+		temp14.y = 0;
 		PauseToHide.transform.position = temp14;
 		LetterBoxTop.gameObject.active = false;
 		LetterBoxBottom.gameObject.active = false;

@@ -13,14 +13,12 @@ public class CameraFollow : MonoBehaviour
 	{
 		if (!GlobalVars.LevelGetReady && ! GlobalVars.GamePaused && ! GlobalVars.ButtonOverhead)
 		{
-			var temp1 = player.transform.position.x - (5);
 			var temp2 = transform.position;
-			temp2.x = temp1;
+			temp2.x = player.transform.position.x - (5);
 			transform.position = temp2;
 
-			var temp3 = player.transform.position.z - (5);
 			var temp4 = transform.position;
-			temp4.z = temp3;
+			temp4.z = player.transform.position.z - (5);
 			transform.position = temp4;
 		}
 	}

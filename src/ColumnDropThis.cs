@@ -25,9 +25,8 @@ public class ColumnDropThis : MonoBehaviour
 	{
 		for(i = 0; i <= 46; i++)
 		{
-			var temp1 = transform.position.y - (0.05f);
 			var temp2 = transform.position;
-			temp2.y = temp1;
+			temp2.y -= 0.05f;
 			transform.position = temp2;
 			yield return typeof(WaitForEndOfFrame);
 		}

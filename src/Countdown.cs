@@ -163,9 +163,8 @@ public class Countdown : MonoBehaviour
 		// PosCam.
 		while (Cam.transform.position.y > CameraStartY)
 		{
-			float descendY = Cam.transform.position.y - 0.4f;
 			camPosition = Cam.transform.position;
-			camPosition.y = descendY;
+			camPosition.y -= 0.4f;
 			Cam.transform.position = camPosition;
 			// The wait is shorter than a frame, so each step lasts about one frame.
 			yield return new WaitForSeconds(Time.deltaTime / 10);
@@ -177,9 +176,8 @@ public class Countdown : MonoBehaviour
 		Cam.transform.position = camPosition;
 		PauseButton.PauseButtonPressed.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 		PauseButton.PauseButton.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-		float buttonX = PauseButton.PauseButtonPressed.position.x - 1;
 		Vector3 buttonPosition = PauseButton.PauseButtonPressed.position;
-		buttonPosition.x = buttonX;
+		buttonPosition.x -= 1;
 		PauseButton.PauseButtonPressed.position = buttonPosition;
 		GroundMarker.GetComponent<Renderer>().enabled = true;
 		if (GlobalVars.UseJoy)

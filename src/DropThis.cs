@@ -11,9 +11,8 @@ public class DropThis : MonoBehaviour {
 		// The loop runs while y >= Bottom, so it ends up to one step below Bottom (0.1 here, 0.05
 		// in DropItSlow). Speed is per frame.
 		while(transform.position.y >= Bottom) {
-			float Temp024 = transform.position.y - 0.1f;
 			Vector3 temp25 = transform.position;
-			temp25.y = Temp024;
+			temp25.y -= 0.1f;
 			transform.position = temp25;
 			yield return null;
 		}
@@ -21,9 +20,8 @@ public class DropThis : MonoBehaviour {
 
 	public IEnumerator  DropItSlow () {
 		while(transform.position.y >= Bottom) {
-			float Temp025 = transform.position.y - 0.05f;
 			Vector3 temp26 = transform.position;
-			temp26.y = Temp025;
+			temp26.y -= 0.05f;
 			transform.position = temp26;
 			yield return null;
 		}

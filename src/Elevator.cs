@@ -27,20 +27,17 @@ public class Elevator : MonoBehaviour {
 		bool bok = true;
 		if(flipper == bok) {
 			// ElevatorSpeed is in units per second through deltaTime.
-			float Temp026 = CachedTransform.position.y + ElevatorSpeed * Time.deltaTime;
 			Vector3 temp27 = CachedTransform.position;
-			temp27.y = Temp026;
+			temp27.y += ElevatorSpeed * Time.deltaTime;
 			CachedTransform.position = temp27;
 		} else {
-			float Temp027 = CachedTransform.position.y - ElevatorSpeed * Time.deltaTime;
 			Vector3 temp28 = CachedTransform.position;
-			temp28.y = Temp027;
+			temp28.y -= ElevatorSpeed * Time.deltaTime;
 			CachedTransform.position = temp28;
 		}
 		if(CachedTransform.position.y > ElevatorTop) {
-			float Temp028 = ElevatorTop;
 			Vector3 temp29 = CachedTransform.position;
-			temp29.y = Temp028;
+			temp29.y = ElevatorTop;
 			CachedTransform.position = temp29;
 			CachedRenderer.material.mainTexture = FloorTexture;
 			// The isPlaying check stops the sound restarting each frame while the lift is held at
@@ -55,9 +52,8 @@ public class Elevator : MonoBehaviour {
 			}
 		}
 		if(CachedTransform.position.y <= ElevatorBottom) {
-			float Temp029 = ElevatorBottom;
 			Vector3 temp30 = CachedTransform.position;
-			temp30.y = Temp029;
+			temp30.y = ElevatorBottom;
 			CachedTransform.position = temp30;
 			CachedRenderer.material.mainTexture = FloorTexture;
 			if(!GlobalVars.LevelGetReady && !(audio).isPlaying)

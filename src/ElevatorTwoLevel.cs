@@ -31,20 +31,17 @@ public class ElevatorTwoLevel : MonoBehaviour {
 	/// </summary>
 	public IEnumerator  MoveElevator () {
 		if(flipper) {
-			float Temp030 = CachedTransform.position.y + ElevatorSpeed * Time.deltaTime;
 			Vector3 temp31 = CachedTransform.position;
-			temp31.y = Temp030;
+			temp31.y += ElevatorSpeed * Time.deltaTime;
 			CachedTransform.position = temp31;
 		} else {
-			float Temp031 = CachedTransform.position.y - ElevatorSpeed * Time.deltaTime;
 			Vector3 temp32 = CachedTransform.position;
-			temp32.y = Temp031;
+			temp32.y -= ElevatorSpeed * Time.deltaTime;
 			CachedTransform.position = temp32;
 		}
 		if(CachedTransform.position.y > ElevatorTop) {
-			float Temp032 = ElevatorTop;
 			Vector3 temp33 = CachedTransform.position;
-			temp33.y = Temp032;
+			temp33.y = ElevatorTop;
 			CachedTransform.position = temp33;
 			if(!GlobalVars.LevelGetReady && !(audio).isPlaying)
 				(audio).Play();
@@ -58,9 +55,8 @@ public class ElevatorTwoLevel : MonoBehaviour {
 		// Going up, the first crossing clamps to the middle and pauses. Coroutines started during
 		// the pause clamp back to it too, so the lift holds until IsAboveMiddle is set.
 		if(CachedTransform.position.y >= ElevatorMiddle && flipper && !IsAboveMiddle) {
-			float Temp033 = ElevatorMiddle;
 			Vector3 temp34 = CachedTransform.position;
-			temp34.y = Temp033;
+			temp34.y = ElevatorMiddle;
 			CachedTransform.position = temp34;
 			if(!GlobalVars.LevelGetReady && !(audio).isPlaying)
 				(audio).Play();
@@ -76,9 +72,8 @@ public class ElevatorTwoLevel : MonoBehaviour {
 		if(CachedTransform.position.y <= ElevatorMiddle && !flipper && IsAboveMiddle) {
 			// The clamp puts the lift 0.01 below ElevatorMiddle, strictly under the middle, when
 			// it stops on the way down.
-			float Temp034 = ElevatorMiddle - 0.01f;
 			Vector3 temp35 = CachedTransform.position;
-			temp35.y = Temp034;
+			temp35.y = ElevatorMiddle - 0.01f;
 			CachedTransform.position = temp35;
 			if(!GlobalVars.LevelGetReady && !(audio).isPlaying)
 				(audio).Play();
@@ -91,9 +86,8 @@ public class ElevatorTwoLevel : MonoBehaviour {
 		// At the bottom the direction turns upward again, completing the cycle bottom, middle,
 		// top, middle, bottom.
 		if(CachedTransform.position.y <= ElevatorBottom) {
-			float Temp035 = ElevatorBottom;
 			Vector3 temp36 = CachedTransform.position;
-			temp36.y = Temp035;
+			temp36.y = ElevatorBottom;
 			CachedTransform.position = temp36;
 			if(!GlobalVars.LevelGetReady && !(audio).isPlaying)
 				(audio).Play();

@@ -160,9 +160,8 @@ public class GUICoins : MonoBehaviour
 		}
 		// The home button starts at viewport y -1, off screen. SlideUpNextSign moves it to y 1
 		// once the Next sign has arrived.
-		int Dest = -1;
 		Vector3 homePosition = HomeButton.transform.position;
-		homePosition.y = Dest;
+		homePosition.y = -1;
 		HomeButton.transform.position = homePosition;
 		ScoreBG.gameObject.active = false;
 		TimeBG.gameObject.active = false;
@@ -172,9 +171,8 @@ public class GUICoins : MonoBehaviour
 		glowInset.y = -(Screen.height / 2) - 38 * 3;
 		CoinGlow.guiTexture.pixelInset = glowInset;
 		CoinGlow.gameObject.active = false;
-		int DestAmount = -1;
 		Vector3 coinsPosition = Coins.transform.position;
-		coinsPosition.y = DestAmount;
+		coinsPosition.y = -1;
 		Coins.transform.position = coinsPosition;
 		Vector3 paperPosition = Paper.transform.position;
 		paperPosition.x = -0.5f;
@@ -442,9 +440,8 @@ public class GUICoins : MonoBehaviour
 		int S = default(int);
 		S = 0;
 		while (S <= 19) {
-			float NewPos = LoadingSign.transform.position.y - 0.05f;
 			Vector3 position = LoadingSign.transform.position;
-			position.y = NewPos;
+			position.y -= 0.05f;
 			LoadingSign.transform.position = position;
 			// Unity treats a yielded value it does not recognise as a wait of one frame, so each
 			// step takes one frame.
@@ -461,9 +458,8 @@ public class GUICoins : MonoBehaviour
 		int s = default(int);
 		s = 0;
 		while (s <= 19) {
-			float NewPos = LoadingSign.transform.position.y - 0.05f;
 			Vector3 position = LoadingSign.transform.position;
-			position.y = NewPos;
+			position.y -= 0.05f;
 			LoadingSign.transform.position = position;
 			yield return typeof(WaitForEndOfFrame);
 			s++;
@@ -487,9 +483,8 @@ public class GUICoins : MonoBehaviour
 	public virtual IEnumerator SlideInPaper (){
 		audio.PlayOneShot (PaperRustle);
 		while (Paper.transform.position.x < -0.1f) {
-			float NewPos = Paper.transform.position.x + 0.1f;
 			Vector3 position = Paper.transform.position;
-			position.x = NewPos;
+			position.x += 0.1f;
 			Paper.transform.position = position;
 			yield return typeof(WaitForEndOfFrame);
 		}
@@ -501,23 +496,20 @@ public class GUICoins : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator SlideUpNextSign (){
 		while (NextSign.transform.position.y < 0) {
-			float NewPos = NextSign.transform.position.y + 0.1f;
 			Vector3 position = NextSign.transform.position;
-			position.y = NewPos;
+			position.y += 0.1f;
 			NextSign.transform.position = position;
 			yield return typeof(WaitForEndOfFrame);
 		}
-		int PositionY = 1;
 		Vector3 position1 = HomeButton.transform.position;
-		position1.y = PositionY;
+		position1.y = 1;
 		HomeButton.transform.position = position1;
 	}
 
 	public virtual IEnumerator SlideDownNextSign (){
 		while (NextSign.transform.position.y > -1) {
-			float NewPos = NextSign.transform.position.y - 0.1f;
 			Vector3 position = NextSign.transform.position;
-			position.y = NewPos;
+			position.y -= 0.1f;
 			NextSign.transform.position = position;
 			yield return typeof(WaitForEndOfFrame);
 		}

@@ -99,25 +99,20 @@ public class GUIGameOver : MonoBehaviour
     {
         // Every sign starts at y = -1, below the visible area, and SlideUp later raises each one
         // by exactly 1.0.
-        var a = -1;
         var i = GameOverSign.transform.position;
-        i.y = a;
+        i.y = -1;
         GameOverSign.transform.position = i;
-        var l = -1;
         var o = SkullAndCrossbones.transform.position;
-        o.y = l;
+        o.y = -1;
         SkullAndCrossbones.transform.position = o;
-        var r = -1;
         var s = LeavesLeft.transform.position;
-        s.y = r;
+        s.y = -1;
         LeavesLeft.transform.position = s;
-        var t = -1;
         var x = LeavesRight.transform.position;
-        x.y = t;
+        x.y = -1;
         LeavesRight.transform.position = x;
-        var y = -1;
         var z = TotalSign.transform.position;
-        z.y = y;
+        z.y = -1;
         TotalSign.transform.position = z;
         var @as = -1;
         var by = DiamondsSign.transform.position;

@@ -75,47 +75,47 @@ public class GUILevelComplete : MonoBehaviour {
 			Vector3 tempVector  = LevelCompleteSign.transform.position;
 			// Every sign starts at y = -1, below the screen. Each SlideUp pass then adds 10 × 0.1
 			// = 1, which brings it to y = 0.
-			float tempFloat  = tempVector.y = -1;
+			tempVector.y = -1;
 			LevelCompleteSign.transform.position = tempVector;
 		
 			tempVector  = LeavesLeft.transform.position;
-			tempFloat  = tempVector.y = -1;
+			tempVector.y = -1;
 			LeavesLeft.transform.position = tempVector;
 		
 			tempVector  = LeavesRight.transform.position;
-			tempFloat  = tempVector.y = -1;
+			tempVector.y = -1;
 			LeavesRight.transform.position = tempVector;
 		
 			tempVector  = TotalSign.transform.position;
-			tempFloat  = tempVector.y = -1;
+			tempVector.y = -1;
 			TotalSign.transform.position = tempVector;
 		
 			tempVector  = DiamondsSign.transform.position;
-			tempFloat  = tempVector.y = -1;
+			tempVector.y = -1;
 			DiamondsSign.transform.position = tempVector;
 		
 			tempVector  = DiamondIcon.transform.position;
-			tempFloat  = tempVector.y = -1;
+			tempVector.y = -1;
 			DiamondIcon.transform.position = tempVector;
 		
 			tempVector  = BonusesSign.transform.position;
-			tempFloat  = tempVector.y = -1;
+			tempVector.y = -1;
 			BonusesSign.transform.position = tempVector;
 		
 			tempVector  = BonusesIcon.transform.position;
-			tempFloat  = tempVector.y = -1;
+			tempVector.y = -1;
 			BonusesIcon.transform.position = tempVector;
 		
 			tempVector  = TimeSign.transform.position;
-			tempFloat  = tempVector.y = -1;
+			tempVector.y = -1;
 			TimeSign.transform.position = tempVector;
 		
 			tempVector  = TimeIcon.transform.position;
-			tempFloat  = tempVector.y = -1;
+			tempVector.y = -1;
 			TimeIcon.transform.position = tempVector;
 		
 			tempVector  = NextSign.transform.position;
-			tempFloat  = tempVector.y = -1;
+			tempVector.y = -1;
 			NextSign.transform.position = tempVector;
 		
 			EasyText.text = string.Empty;
@@ -143,9 +143,8 @@ public class GUILevelComplete : MonoBehaviour {
 		// Each frame moves the sign down 0.05 until y goes below 0. Only then does the scene
 		// change.
 		while(LoadingSign.transform.position.y >= 0){	
-			float tempFloat  = LoadingSign.transform.position.y - 0.05f;
 			Vector3 tempVector  = LoadingSign.transform.position;
-			tempVector.y = tempFloat;
+			tempVector.y -= 0.05f;
 			LoadingSign.transform.position = tempVector;
 			
 			yield return new WaitForEndOfFrame();
@@ -204,14 +203,12 @@ public class GUILevelComplete : MonoBehaviour {
 			// element uses its own counter field so that slides running at the same time don't
 			// share a loop variable.
 			for(i1 = 0; i1 <= 9; i1++){
-				float tempFloat  = LeavesLeft.transform.position.y + 0.1f;
 				Vector3 tempVector  = LeavesLeft.transform.position;
-				tempVector.y = tempFloat;
+				tempVector.y += 0.1f;
 				LeavesLeft.transform.position = tempVector;
 				
-				tempFloat  = LeavesRight.transform.position.y + 0.1f;
 				tempVector  = LeavesRight.transform.position;
-				tempVector.y = tempFloat;//keep the elements in motion
+				tempVector.y += 0.1f;//keep the elements in motion
 				LeavesRight.transform.position = tempVector;
 				
 				yield return new WaitForEndOfFrame();
@@ -220,9 +217,8 @@ public class GUILevelComplete : MonoBehaviour {
 		
 		if(target == LevelCompleteSign){
 			for(i3 = 0; i3 <= 9; i3++){
-				float tempFloat  = LevelCompleteSign.transform.position.y + 0.1f;
 				Vector3 tempVector  = LevelCompleteSign.transform.position;
-				tempVector.y = tempFloat;
+				tempVector.y += 0.1f;
 				LevelCompleteSign.transform.position = tempVector;
 				
 				yield return new WaitForEndOfFrame();
@@ -231,9 +227,8 @@ public class GUILevelComplete : MonoBehaviour {
 		
 		if(target == TotalSign){
 			for(i3b = 0; i3b <= 9; i3b++){
-				float tempFloat  = TotalSign.transform.position.y + 0.1f;
 				Vector3 tempVector  = TotalSign.transform.position;
-				tempVector.y = tempFloat;
+				tempVector.y += 0.1f;
 				TotalSign.transform.position = tempVector;
 				
 				yield return new WaitForEndOfFrame();
@@ -242,14 +237,12 @@ public class GUILevelComplete : MonoBehaviour {
 		
 		if(target == DiamondsSign){
 			for(i4 = 0; i4 <= 9; i4++){
-				float tempFloat  = DiamondsSign.transform.position.y + 0.1f;
 				Vector3 tempVector  = DiamondsSign.transform.position;
-				tempVector.y = tempFloat;
+				tempVector.y += 0.1f;
 				DiamondsSign.transform.position = tempVector;
 				
-				tempFloat  = DiamondIcon.transform.position.y + 0.1f;
 				tempVector  = DiamondIcon.transform.position;
-				tempVector.y = tempFloat;
+				tempVector.y += 0.1f;
 				DiamondIcon.transform.position = tempVector;
 				
 				yield return new WaitForEndOfFrame();
@@ -258,14 +251,12 @@ public class GUILevelComplete : MonoBehaviour {
 		
 		if(target == BonusesSign){
 			for(i5 = 0; i5 <= 9; i5++){
-				float tempFloat  = BonusesSign.transform.position.y + 0.1f;
 				Vector3 tempVector  = BonusesSign.transform.position;
-				tempVector.y = tempFloat;
+				tempVector.y += 0.1f;
 				BonusesSign.transform.position = tempVector;
 				
-				tempFloat  = BonusesIcon.transform.position.y + 0.1f;
 				tempVector  = BonusesIcon.transform.position;
-				tempVector.y = tempFloat;
+				tempVector.y += 0.1f;
 				BonusesIcon.transform.position = tempVector;
 				
 				yield return new WaitForEndOfFrame();
@@ -274,14 +265,12 @@ public class GUILevelComplete : MonoBehaviour {
 		
 		if(target == TimeSign){
 			for(i6 = 0; i6 <= 9; i6++){
-				float tempFloat  = TimeSign.transform.position.y + 0.1f;
 				Vector3 tempVector  = TimeSign.transform.position;
-				tempVector.y = tempFloat;
+				tempVector.y += 0.1f;
 				TimeSign.transform.position = tempVector;
 				
-				tempFloat  = TimeIcon.transform.position.y + 0.1f;
 				tempVector  = TimeIcon.transform.position;
-				tempVector.y = tempFloat;
+				tempVector.y += 0.1f;
 				TimeIcon.transform.position = tempVector;
 				
 				yield return new WaitForEndOfFrame();
@@ -290,9 +279,8 @@ public class GUILevelComplete : MonoBehaviour {
 		
 		if(target == NextSign){
 			for(i7 = 0; i7 <= 9; i7++){
-				float tempFloat  = NextSign.transform.position.y + 0.1f;
 				Vector3 tempVector  = NextSign.transform.position;
-				tempVector.y = tempFloat;
+				tempVector.y += 0.1f;
 				NextSign.transform.position = tempVector;
 				
 				yield return new WaitForEndOfFrame();

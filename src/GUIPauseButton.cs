@@ -95,9 +95,8 @@ public partial class GUIPauseButton : MonoBehaviour
 
 	public virtual void Start ()
 	{
-		int t = 0;
 		var reference = transform.position;
-		reference.y = t;
+		reference.y = 0;
 		transform.position = reference;
 		PauseText.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.0f);
 		PauseButtonPressed.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.0f);
@@ -125,17 +124,15 @@ public partial class GUIPauseButton : MonoBehaviour
 		if (target==PauseButton)
 		{
 			PauseButton.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-			int x = 0;
 			var reference3 = PauseButton.position;
-			reference3.x = x;
+			reference3.x = 0;
 			PauseButton.position = reference3;
 		}
 		else
 		{
 			PauseButtonPressed.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-			int y = 0;
 			var reference5 = PauseButtonPressed.position;
-			reference5.x = y;
+			reference5.x = 0;
 			PauseButtonPressed.position = reference5;
 		}
 	}
@@ -201,9 +198,8 @@ public partial class GUIPauseButton : MonoBehaviour
 		if (GlobalVars.UseJoy) JoyStick.gameObject.SetActiveRecursively(true);
 		PauseTarget.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.0f);
 		GameObject Cam = GameObject.FindWithTag("MainCamera");
-		int r = -1;
 		var reference7 = PauseButtonPressed.position;
-		reference7.x = r;
+		reference7.x = -1;
 		PauseButtonPressed.position = reference7;
 		Toggle = false;
 		PauseButtonPressed.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.0f);
@@ -214,9 +210,8 @@ public partial class GUIPauseButton : MonoBehaviour
 		CameraScript = (Countdown)Cam.GetComponent(typeof(Countdown));
 		// The saved position is restored, then the height is replaced by Countdown's CameraStartY.
 		Cam.transform.position = ResetCamera;
-		int s = CameraScript.CameraStartY;
 		var reference9 = Cam.transform.position;
-		reference9.y = s;
+		reference9.y = CameraScript.CameraStartY;
 		Cam.transform.position = reference9;
 		AudioListener.volume = 1;
 		PlayerBall.Appear();
@@ -249,9 +244,8 @@ public partial class GUIPauseButton : MonoBehaviour
 		// takes about 21 frames before the scene loads.
 		while (LoadingSign.transform.position.y >= 0)
 		{
-			float t = LoadingSign.transform.position.y - 0.05f;
 			var reference11 = LoadingSign.transform.position;
-			reference11.y = t;
+			reference11.y -= 0.05f;
 			LoadingSign.transform.position = reference11;
 			yield return typeof(WaitForEndOfFrame);
 		}
@@ -266,9 +260,8 @@ public partial class GUIPauseButton : MonoBehaviour
 		LoadingSign.gameObject.SetActiveRecursively(true);
 		while (LoadingSign.transform.position.y >= 0)
 		{
-			float t = LoadingSign.transform.position.y - 0.05f;
 			var reference13 = LoadingSign.transform.position;
-			reference13.y = t;
+			reference13.y -= 0.05f;
 			LoadingSign.transform.position = reference13;
 			yield return typeof(WaitForEndOfFrame);
 		}
@@ -311,15 +304,11 @@ public partial class GUIPauseButton : MonoBehaviour
 		// Keeps the pause marker over the ball on screen. A viewport point runs from 0 to 1, for
 		// example (0.5, 0.5) at screen centre, which matches GUI texture positions.
 		TwoDCoordinates = Camera.main.WorldToViewportPoint(PlayerSphere.position);
-		float t = TwoDCoordinates.y;
 		var reference15 = PauseTarget.transform.position;
-		float x;
-		var reference17 = PauseTarget.transform.position;
-		reference15.y = t;
+		reference15.y = TwoDCoordinates.y;
 		PauseTarget.transform.position = reference15;
-		x = TwoDCoordinates.x;
-		reference17 = PauseTarget.transform.position;
-		reference17.x = x;
+		var reference17 = PauseTarget.transform.position;
+		reference17.x = TwoDCoordinates.x;
 		PauseTarget.transform.position = reference17;
 		// Once the level has ended, is getting ready, or the player has died, no pause menu button
 		// responds. The marker still follows the ball.
@@ -338,9 +327,8 @@ public partial class GUIPauseButton : MonoBehaviour
 			PauseButton.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.0f);
 			// An x of -1 moves the button off screen. ShowToggle brings the other button back to x
 			// = 0 after 0.2 s.
-			int y = -1;
 			var reference19 = PauseButton.position;
-			reference19.x = y;
+			reference19.x = -1;
 			PauseButton.position = reference19;
 			Toggle = true;
 			StartCoroutine(ShowToggle(PauseButtonPressed));

@@ -89,9 +89,8 @@ public class LavaFlowTrigger : MonoBehaviour
 			
 				player.transform.position = new Vector3(GlobalVars.PlayerStartX,GlobalVars.PlayerStartY,GlobalVars.PlayerStartZ);
 				// Only the start height comes from playerScript; x and z come from GlobalVars.
-				var SetY = playerScript.StartY;
 				Vector3 newPosition = player.transform.position;
-				newPosition.y = SetY;
+				newPosition.y = playerScript.StartY;
 
 				player.transform.position = newPosition;
 			

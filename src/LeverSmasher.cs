@@ -108,30 +108,22 @@ public class LeverSmasher : MonoBehaviour
 		LetterBoxTop.gameObject.active = true;
 		LetterBoxBottom.gameObject.active = true;
 		// The HUD and pause button are parked at y = -2 and put back at 0 in CloseLetterBox.
-		int num = -2;
 		Vector3 position = HudToHide.transform.position;
-		float num2 = num;
-		position.y = num2;
+		position.y = -2;
 		HudToHide.transform.position = position;
-		int num3 = -2;
 		Vector3 position2 = PauseToHide.transform.position;
-		float num4 = num3;
-		position2.y = num4;
+		position2.y = -2;
 		PauseToHide.transform.position = position2;
 		n = 0;
 		// This runs 26 steps (0 to 25) of 2 pixels, so each bar moves 52 pixels. CloseLetterBox
 		// must use the same count so the bars end where they started.
 		while (n <= 25)
 		{
-			float y = LetterBoxTop.guiTexture.pixelInset.y - 2f;
 			Rect pixelInset = LetterBoxTop.guiTexture.pixelInset;
-			float num5 = y;
-			pixelInset.y = num5;
+			pixelInset.y -= 2f;
 			LetterBoxTop.guiTexture.pixelInset = pixelInset;
-			float y2 = LetterBoxBottom.guiTexture.pixelInset.y + 2f;
 			Rect pixelInset2 = LetterBoxBottom.guiTexture.pixelInset;
-			float num6 = y2;
-			pixelInset2.y = num6;
+			pixelInset2.y += 2f;
 			LetterBoxBottom.guiTexture.pixelInset = pixelInset2;
 			yield return new WaitForEndOfFrame();
 			n++;
@@ -143,28 +135,20 @@ public class LeverSmasher : MonoBehaviour
 		n = 0;
 		while (n <= 25)
 		{
-			float y = LetterBoxTop.guiTexture.pixelInset.y + 2f;
 			Rect pixelInset = LetterBoxTop.guiTexture.pixelInset;
-			float num = y;
-			pixelInset.y = num;
+			pixelInset.y += 2f;
 			LetterBoxTop.guiTexture.pixelInset = pixelInset;
-			float y2 = LetterBoxBottom.guiTexture.pixelInset.y - 2f;
 			Rect pixelInset2 = LetterBoxBottom.guiTexture.pixelInset;
-			float num2 = y2;
-			pixelInset2.y = num2;
+			pixelInset2.y -= 2f;
 			LetterBoxBottom.guiTexture.pixelInset = pixelInset2;
 			yield return new WaitForEndOfFrame();
 			n++;
 		}
-		int num3 = 0;
 		Vector3 position = HudToHide.transform.position;
-		float num4 = num3;
-		position.y = num4;
+		position.y = 0;
 		HudToHide.transform.position = position;
-		int num5 = 0;
 		Vector3 position2 = PauseToHide.transform.position;
-		float num6 = num5;
-		position2.y = num6;
+		position2.y = 0;
 		PauseToHide.transform.position = position2;
 		// The bars are switched off only after they have slid back.
 		LetterBoxTop.gameObject.active = false;

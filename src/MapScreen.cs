@@ -32,28 +32,22 @@ public class MapScreen : MonoBehaviour
 
 	public virtual IEnumerator SlideLoadSign()
 	{
-		int num = 1;
 		Vector3 position = MoveOnText.transform.position;
-		float num2 = num;
-		position.y = num2;
+		position.y = 1;
 		MoveOnText.transform.position = position;
 		// 20 steps of 0.05 move each sign 1 unit. Instructions go up first, then Loading comes
 		// down, and only then does the map load.
 		for (int i = 0; i <= 19; i++)
 		{
-			float num3 = InstructionsSign.transform.position.y + 0.05f;
 			Vector3 position2 = InstructionsSign.transform.position;
-			float num4 = num3;
-			position2.y = num4;
+			position2.y += 0.05f;
 			InstructionsSign.transform.position = position2;
 			yield return typeof(WaitForEndOfFrame);
 		}
 		for (int j = 0; j <= 19; j++)
 		{
-			float num5 = LoadingSign.transform.position.y - 0.05f;
 			Vector3 position3 = LoadingSign.transform.position;
-			float num6 = num5;
-			position3.y = num6;
+			position3.y -= 0.05f;
 			LoadingSign.transform.position = position3;
 			yield return typeof(WaitForEndOfFrame);
 		}

@@ -18,10 +18,8 @@ public class OpeningScenePlayerJump : MonoBehaviour
 		rigidbody.WakeUp();
 		// Adds 15 to the current upward speed. The catch phrase follows the jump sound 0.2 s
 		// later.
-		float num = rigidbody.velocity.y + 15f;
 		Vector3 velocity = rigidbody.velocity;
-		float num2 = num;
-		velocity.y = num2;
+		velocity.y += 15f;
 		rigidbody.velocity = velocity;
 		audio.Play();
 		yield return new WaitForSeconds(0.2f);

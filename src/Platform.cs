@@ -41,18 +41,14 @@ public class Platform : MonoBehaviour
 		{
 			if (flipper)
 			{
-				float x = CachedTransform.position.x + PlatformSpeed * Time.deltaTime;
 				Vector3 position = CachedTransform.position;
-				float num = x;
-				position.x = num;
+				position.x += PlatformSpeed * Time.deltaTime;
 				CachedTransform.position = position;
 			}
 			if (CachedTransform.position.x >= PlatformEnd)
 			{
-				float num2 = PlatformEnd;
 				Vector3 position2 = CachedTransform.position;
-				float num3 = num2;
-				position2.x = num3;
+				position2.x = PlatformEnd;
 				CachedTransform.position = position2;
 				yield return new WaitForSeconds(Pause);
 				if (!flipper) yield break;
@@ -62,18 +58,14 @@ public class Platform : MonoBehaviour
 			{
 				// The return leg runs at half speed: PlatformSpeed 4 gives 4 units/s outwards and
 				// 2 units/s back.
-				float x2 = CachedTransform.position.x - PlatformSpeed * Time.deltaTime / 2f;
 				Vector3 position3 = CachedTransform.position;
-				float num4 = x2;
-				position3.x = num4;
+				position3.x -= PlatformSpeed * Time.deltaTime / 2f;
 				CachedTransform.position = position3;
 			}
 			if (CachedTransform.position.x <= PlatformStart)
 			{
-				float num5 = PlatformStart;
 				Vector3 position4 = CachedTransform.position;
-				float num6 = num5;
-				position4.x = num6;
+				position4.x = PlatformStart;
 				CachedTransform.position = position4;
 				yield return new WaitForSeconds(Pause);
 				if (flipper) yield break;
@@ -84,18 +76,14 @@ public class Platform : MonoBehaviour
 		{
 			if (flipper)
 			{
-				float z = CachedTransform.position.z + PlatformSpeed * Time.deltaTime;
 				Vector3 position5 = CachedTransform.position;
-				float num7 = z;
-				position5.z = num7;
+				position5.z += PlatformSpeed * Time.deltaTime;
 				CachedTransform.position = position5;
 			}
 			if (CachedTransform.position.z >= PlatformEnd)
 			{
-				float num8 = PlatformEnd;
 				Vector3 position6 = CachedTransform.position;
-				float num9 = num8;
-				position6.z = num9;
+				position6.z = PlatformEnd;
 				CachedTransform.position = position6;
 				yield return new WaitForSeconds(Pause);
 				if (!flipper) yield break;
@@ -103,18 +91,14 @@ public class Platform : MonoBehaviour
 			}
 			if (!flipper)
 			{
-				float z2 = CachedTransform.position.z - PlatformSpeed * Time.deltaTime / 2f;
 				Vector3 position7 = CachedTransform.position;
-				float num10 = z2;
-				position7.z = num10;
+				position7.z -= PlatformSpeed * Time.deltaTime / 2f;
 				CachedTransform.position = position7;
 			}
 			if (CachedTransform.position.z <= PlatformStart)
 			{
-				float num11 = PlatformStart;
 				Vector3 position8 = CachedTransform.position;
-				float num12 = num11;
-				position8.z = num12;
+				position8.z = PlatformStart;
 				CachedTransform.position = position8;
 				yield return new WaitForSeconds(Pause);
 				if (flipper) yield break;

@@ -131,10 +131,8 @@ public class PlayerInputs : MonoBehaviour
 		CachedBody.angularVelocity = Vector3.zero;
 		// The start position comes from GlobalVars, but y is then replaced by StartY.
 		CachedTransform.position = new Vector3((float)GlobalVars.PlayerStartX, (float)GlobalVars.PlayerStartY, (float)GlobalVars.PlayerStartZ);
-		int y = StartY;
 		Vector3 position = CachedTransform.position;
-		float num5 = y;
-		position.y = num5;
+		position.y = StartY;
 		CachedTransform.position = position;
 	}
 
@@ -372,15 +370,11 @@ public class PlayerInputs : MonoBehaviour
 				{
 					// Only horizontal speed is scaled by 0.8 each physics step (10, 8, 6.4, …), so
 					// falling is unaffected.
-					float x = CachedBody.velocity.x * 0.8f;
 					Vector3 velocity = CachedBody.velocity;
-					float num = x;
-					velocity.x = num;
+					velocity.x *= 0.8f;
 					CachedBody.velocity = velocity;
-					float z = CachedBody.velocity.z * 0.8f;
 					Vector3 velocity2 = CachedBody.velocity;
-					float num2 = z;
-					velocity2.z = num2;
+					velocity2.z *= 0.8f;
 					CachedBody.velocity = velocity2;
 					return;
 				}

@@ -50,10 +50,10 @@ public class SpeederBlock : MonoBehaviour
       // Force is divided with integers, so the default 1200 gives a speed of 240; this replaces
       // the velocity along that axis instead of adding to it, and is applied every physics step
       // while the body stays inside.
-      if (IsForward == true && SwapToLR == false) {var tempY1 = Force / 5; Vector3 velocity = other.rigidbody.velocity; velocity.z = tempY1; other.rigidbody.velocity = velocity;}
-      if (IsForward == false && SwapToLR == false) {var tempY2 = - (Force / 5); Vector3 velocity = other.rigidbody.velocity; velocity.z = tempY2; other.rigidbody.velocity = velocity;}
+      if (IsForward == true && SwapToLR == false) {Vector3 velocity = other.rigidbody.velocity; velocity.z = Force / 5; other.rigidbody.velocity = velocity;}
+      if (IsForward == false && SwapToLR == false) {Vector3 velocity = other.rigidbody.velocity; velocity.z = - (Force / 5); other.rigidbody.velocity = velocity;}
       // SwapToLR chooses the X axis with IsRight, and otherwise the Z axis with IsForward.
-      if (IsRight == true && SwapToLR == true) {var tempX1 = Force / 5; Vector3 velocity = other.rigidbody.velocity; velocity.x = tempX1; other.rigidbody.velocity = velocity;}
-      if (IsRight == false && SwapToLR == true) {var tempX2 = - (Force / 5); Vector3 velocity = other.rigidbody.velocity; velocity.x = tempX2; other.rigidbody.velocity = velocity;}
+      if (IsRight == true && SwapToLR == true) {Vector3 velocity = other.rigidbody.velocity; velocity.x = Force / 5; other.rigidbody.velocity = velocity;}
+      if (IsRight == false && SwapToLR == true) {Vector3 velocity = other.rigidbody.velocity; velocity.x = - (Force / 5); other.rigidbody.velocity = velocity;}
    }
 }

@@ -40,54 +40,44 @@ public class SplashMenu : MonoBehaviour {
 	public void  Start (){
 		Screen.sleepTimeout = 30;
 		
-		float Temp001 = GreenSign.position.y + 1;
         Vector3 temp2 = GreenSign.position;
-        temp2.y = Temp001;
+        temp2.y += 1;
         GreenSign.position = temp2;
 		
-        float Temp002 = LeavesTL.position.x - 1;
         Vector3 temp3 = LeavesTL.position;
-        temp3.x = Temp002;
+        temp3.x -= 1;
         LeavesTL.position = temp3;
         
-		float Temp003 = LeavesTL.position.y + 1;
         Vector3 temp4 = LeavesTL.position;
-        temp4.y = Temp003;
+        temp4.y += 1;
         LeavesTL.position = temp4;
 		
-        float Temp004 = LeavesTR.position.x + 1;
         Vector3 temp5 = LeavesTR.position;
-        temp5.x = Temp004;
+        temp5.x += 1;
         LeavesTR.position = temp5;
         
-		float Temp005 = LeavesTR.position.y + 1;
         Vector3 temp6 = LeavesTR.position;
-        temp6.y = Temp005;
+        temp6.y += 1;
         LeavesTR.position = temp6;
 		
-        float Temp006 = LeavesBL.position.x - 1;
         Vector3 temp7 = LeavesBL.position;
-        temp7.x = Temp006;
+        temp7.x -= 1;
         LeavesBL.position = temp7;
         
-		float Temp007 = LeavesBL.position.y - 1;
         Vector3 temp8 = LeavesBL.position;
-        temp8.y = Temp007;
+        temp8.y -= 1;
         LeavesBL.position = temp8;
 		
-        float Temp008 = LeavesBR.position.x + 1;
         Vector3 temp9 = LeavesBR.position;
-        temp9.x = Temp008;
+        temp9.x += 1;
         LeavesBR.position = temp9;
         
-		float Temp009 = LeavesBR.position.y - 1;
         Vector3 temp10 = LeavesBR.position;
-        temp10.y = Temp009;
+        temp10.y -= 1;
         LeavesBR.position = temp10;
 		
-		float Temp010 = Instructions.position.y - 1;
         Vector3 temp11 = Instructions.position;
-        temp11.y = Temp010;
+        temp11.y -= 1;
         Instructions.position = temp11;
 		
 		// Casting the Vector2 to Vector3 gives z = 0, so only x and y scale shrink; LeavesAppear
@@ -140,44 +130,36 @@ public class SplashMenu : MonoBehaviour {
 		// There are 20 frames (0 to 19) of 0.05 each, a total of 1 unit, which undoes the offsets
 		// from Start. Steps are per frame, so the speed follows the frame rate.
 		for(i = 0; i <= 19; i++) {
-			float Temp011 = LeavesTL.position.x + 0.05f;
 			Vector3 temp12 = LeavesTL.position;
-			temp12.x = Temp011;
+			temp12.x += 0.05f;
 			LeavesTL.position = temp12;
 
-			float Temp012 = LeavesTL.position.y - 0.05f;
 			Vector3 temp13 = LeavesTL.position;
-			temp13.y = Temp012;
+			temp13.y -= 0.05f;
 			LeavesTL.position = temp13;
 
-			float Temp013 = LeavesTR.position.x - 0.05f;
 			Vector3 temp14 = LeavesTR.position;
-			temp14.x = Temp013;
+			temp14.x -= 0.05f;
 			LeavesTR.position = temp14;
 
-			float Temp014 = LeavesTR.position.y - 0.05f;
 			Vector3 temp15 = LeavesTR.position;
-			temp15.y = Temp014;
+			temp15.y -= 0.05f;
 			LeavesTR.position = temp15;
 
-			float Temp015 = LeavesBL.position.x + 0.05f;
 			Vector3 temp16 = LeavesBL.position;
-			temp16.x = Temp015;
+			temp16.x += 0.05f;
 			LeavesBL.position = temp16;
 
-			float Temp016 = LeavesBL.position.y + 0.05f;
 			Vector3 temp17 = LeavesBL.position;
-			temp17.y = Temp016;
+			temp17.y += 0.05f;
 			LeavesBL.position = temp17;
 
-			float Temp017 = LeavesBR.position.x - 0.05f;
 			Vector3 temp18 = LeavesBR.position;
-			temp18.x = Temp017;
+			temp18.x -= 0.05f;
 			LeavesBR.position = temp18;
 
-			float Temp018 = LeavesBR.position.y + 0.05f;
 			Vector3 temp19 = LeavesBR.position;
-			temp19.y = Temp018;
+			temp19.y += 0.05f;
 			LeavesBR.position = temp19;
 
 			GameLogo.transform.localScale = GameLogo.transform.localScale + (Vector3)new Vector2(0.025f, 0.025f);
@@ -189,9 +171,8 @@ public class SplashMenu : MonoBehaviour {
 		// Only the Instructions transform moves; any other target makes this a no-op.
 		if(object.Equals(target, Instructions)) {
 			for(i1 = 0; i1 <= 19; i1++) {
-				float Temp019 = Instructions.transform.position.y + 0.05f;
 				Vector3 temp20 = Instructions.transform.position;
-				temp20.y = Temp019;
+				temp20.y += 0.05f;
 				Instructions.transform.position = temp20;
 				yield return null;
 			}	
@@ -203,14 +184,12 @@ public class SplashMenu : MonoBehaviour {
 	/// </summary>
 	public IEnumerator SlideDown (object target) {
 		for(i2 = 0; i2 <= 19; i2++) {
-			float Temp020 = Instructions.transform.position.y - 0.05f;
 			Vector3 temp21 = Instructions.transform.position;
-			temp21.y = Temp020;
+			temp21.y -= 0.05f;
 			Instructions.transform.position = temp21;
 
-			float Temp021 = StartSign.transform.position.y - 0.05f;
 			Vector3 temp22 = StartSign.transform.position;
-			temp22.y = Temp021;
+			temp22.y -= 0.05f;
 			StartSign.transform.position = temp22;
 
 			yield return null;
@@ -222,18 +201,16 @@ public class SplashMenu : MonoBehaviour {
 		// stop anywhere from 0.55 to 1.05 going down, and at 2 or above going up.
 		if(object.Equals(direction, 1)) {
 			while(GreenSign.transform.position.y > 1.05f) {
-				float Temp022 = GreenSign.transform.position.y - 0.5f;
 				Vector3 temp23 = GreenSign.transform.position;
-				temp23.y = Temp022;
+				temp23.y -= 0.5f;
 				GreenSign.transform.position = temp23;
 				yield return null;
 
 			}
 		} else {
 			while(GreenSign.transform.position.y < 2) {
-				float Temp023 = GreenSign.transform.position.y + 0.5f;
 				Vector3 temp24 = GreenSign.transform.position;
-				temp24.y = Temp023;
+				temp24.y += 0.5f;
 				GreenSign.transform.position = temp24;
 				yield return null;
 			}

@@ -23,11 +23,11 @@ public class SpringPad : MonoBehaviour
       // Any collider entering sets off the spring, not only the player.
       if (!audio.isPlaying) audio.Play();
    
-      if (Forward == true) {var tempForce1 = springiness / 5; Vector3 velocity = PlayerBall.rigidbody.velocity; velocity.z = tempForce1; PlayerBall.rigidbody.velocity = velocity;}
-      if (Backward == true) { var tempForce2 = -springiness / 5; Vector3 velocity = PlayerBall.rigidbody.velocity; velocity.z = tempForce2; PlayerBall.rigidbody.velocity = velocity;}
+      if (Forward == true) {Vector3 velocity = PlayerBall.rigidbody.velocity; velocity.z = springiness / 5; PlayerBall.rigidbody.velocity = velocity;}
+      if (Backward == true) { Vector3 velocity = PlayerBall.rigidbody.velocity; velocity.z = -springiness / 5; PlayerBall.rigidbody.velocity = velocity;}
       // Forward and Right can both be set; each flag overwrites only its own axis.
-      if (Right == true) {var tempForce3 = springiness / 5; Vector3 velocity = PlayerBall.rigidbody.velocity; velocity.x = tempForce3; PlayerBall.rigidbody.velocity = velocity;}
-      if (Left == true) {var tempForce4 = -springiness / 5; Vector3 velocity = PlayerBall.rigidbody.velocity; velocity.x = tempForce4; PlayerBall.rigidbody.velocity = velocity;}  
+      if (Right == true) {Vector3 velocity = PlayerBall.rigidbody.velocity; velocity.x = springiness / 5; PlayerBall.rigidbody.velocity = velocity;}
+      if (Left == true) {Vector3 velocity = PlayerBall.rigidbody.velocity; velocity.x = -springiness / 5; PlayerBall.rigidbody.velocity = velocity;}  
       
       // Starting the coroutine again while it runs returns at once because of the Triggered flag.
       StartCoroutine("AnimateSpring");

@@ -93,77 +93,65 @@ public class TitleMenu : MonoBehaviour
 			// Start pushes the sign, leaves and panels one unit off their resting places so the
 			// entry coroutines can bring them back. Example: each leaf moves out 1 on each axis,
 			// and LeavesAppear moves it back 0.1 per frame for 10 frames, which is 1.0.
-			float y = GreenSign.position.y + 1;
 			Vector3 vector = GreenSign.position;
-			vector.y = y;
+			vector.y += 1;
 			GreenSign.position = vector;
 		}
 		{
-			float x = LeavesTL.position.x - 1;
 			Vector3 vector2 = LeavesTL.position;
-			vector2.x = x;
+			vector2.x -= 1;
 			LeavesTL.position = vector2;
 		}
 		{
-			float y2 = LeavesTL.position.y + 1;
 			Vector3 vector3 = LeavesTL.position;
-			vector3.y = y2;
+			vector3.y += 1;
 			LeavesTL.position = vector3;
 		}
 		{
-			float x2 = LeavesTR.position.x + 1;
 			Vector3 vector4 = LeavesTR.position;
-			vector4.x = x2;
+			vector4.x += 1;
 			LeavesTR.position = vector4;
 		}
 		{
-			float y3 = LeavesTR.position.y + 1;
 			Vector3 vector5 = LeavesTR.position;
-			vector5.y = y3;
+			vector5.y += 1;
 			LeavesTR.position = vector5;
 		}
 		{
-			float x3 = LeavesBL.position.x - 1;
 			Vector3 vector6 = LeavesBL.position;
-			vector6.x = x3;
+			vector6.x -= 1;
 			LeavesBL.position = vector6;
 		}
 		{
-			float y4 = LeavesBL.position.y - 1;
 			Vector3 vector7 = LeavesBL.position;
-			vector7.y = y4;
+			vector7.y -= 1;
 			LeavesBL.position = vector7;
 		}
 		{
-			float x4 = LeavesBR.position.x + 1;
 			Vector3 vector8 = LeavesBR.position;
-			vector8.x = x4;
+			vector8.x += 1;
 			LeavesBR.position = vector8;
 		}
 		{
-			float y5 = LeavesBR.position.y - 1;
 			Vector3 vector9 = LeavesBR.position;
-			vector9.y = y5;
+			vector9.y -= 1;
 			LeavesBR.position = vector9;
 		}
 		{
-			float y6 = Instructions.position.y - 1;
 			Vector3 vector10 = Instructions.position;
-			vector10.y = y6;
+			vector10.y -= 1;
 			Instructions.position = vector10;
 		}
 		{
-			float y7 = StartSign.position.y - 1;
 			Vector3 vector11 = StartSign.position;
-			vector11.y = y7;
+			vector11.y -= 1;
 			StartSign.position = vector11;
 		}
 		{
 			// ConfirmGUI starts at y = -1. SlideUp(ConfirmGUI) raises it 0.1 per frame until y
 			// reaches 0.
-			int num = -1;
 			Vector3 vector12 = ConfirmGUI.position;
-			vector12.y = num;
+			vector12.y = -1;
 			ConfirmGUI.position = vector12;
 		}
 		Check1.gameObject.active = false;
@@ -211,28 +199,24 @@ public class TitleMenu : MonoBehaviour
 	public virtual IEnumerator SeamusPop()
 	{
 		{
-			int y = 8;
 			Vector3 vector = Seamus.transform.position;
-			vector.y = y;
+			vector.y = 8;
 			Seamus.transform.position = vector;
 		}
 		// Seamus rises from 8 while the space logo drops from 18.825. With 0.6 per frame, 10
 		// frames lift Seamus to about 14.0, which ends the loop, and lower the logo by 6.
-		float temp = 18.825f;
 		{
 			Vector3 vector2 = LogoInSpace.transform.position;
-			vector2.y = temp;
+			vector2.y = 18.825f;
 			LogoInSpace.transform.position = vector2;
 		}
 		while (Seamus.transform.position.y <= 13.61317f)
 		{
-			float y2 = Seamus.transform.position.y + 0.6f;
 			Vector3 vector3 = Seamus.transform.position;
-			vector3.y = y2;
+			vector3.y += 0.6f;
 			Seamus.transform.position = vector3;
-			float y3 = LogoInSpace.transform.position.y - 0.6f;
 			Vector3 vector4 = LogoInSpace.transform.position;
-			vector4.y = y3;
+			vector4.y -= 0.6f;
 			LogoInSpace.transform.position = vector4;
 			yield return new WaitForEndOfFrame();
 		}
@@ -252,37 +236,29 @@ public class TitleMenu : MonoBehaviour
 		i = 0;
 		while (i <= 9)
 		{
-			float x = LeavesTL.position.x + 0.1f;
 			Vector3 vector = LeavesTL.position;
-			vector.x = x;
+			vector.x += 0.1f;
 			LeavesTL.position = vector;
-			float y = LeavesTL.position.y - 0.1f;
 			Vector3 vector2 = LeavesTL.position;
-			vector2.y = y;
+			vector2.y -= 0.1f;
 			LeavesTL.position = vector2;
-			float x2 = LeavesTR.position.x - 0.1f;
 			Vector3 vector3 = LeavesTR.position;
-			vector3.x = x2;
+			vector3.x -= 0.1f;
 			LeavesTR.position = vector3;
-			float y2 = LeavesTR.position.y - 0.1f;
 			Vector3 vector4 = LeavesTR.position;
-			vector4.y = y2;
+			vector4.y -= 0.1f;
 			LeavesTR.position = vector4;
-			float x3 = LeavesBL.position.x + 0.1f;
 			Vector3 vector5 = LeavesBL.position;
-			vector5.x = x3;
+			vector5.x += 0.1f;
 			LeavesBL.position = vector5;
-			float y3 = LeavesBL.position.y + 0.1f;
 			Vector3 vector6 = LeavesBL.position;
-			vector6.y = y3;
+			vector6.y += 0.1f;
 			LeavesBL.position = vector6;
-			float x4 = LeavesBR.position.x - 0.1f;
 			Vector3 vector7 = LeavesBR.position;
-			vector7.x = x4;
+			vector7.x -= 0.1f;
 			LeavesBR.position = vector7;
-			float y4 = LeavesBR.position.y + 0.1f;
 			Vector3 vector8 = LeavesBR.position;
-			vector8.y = y4;
+			vector8.y += 0.1f;
 			LeavesBR.position = vector8;
 			// Unity treats a yielded value that is not a yield instruction as a one-frame wait.
 			yield return typeof(WaitForEndOfFrame);
@@ -297,17 +273,15 @@ public class TitleMenu : MonoBehaviour
 		{
 			while (Instructions.transform.position.y <= 0)
 			{
-				float y = Instructions.transform.position.y + 0.1f;
 				Vector3 vector = Instructions.transform.position;
-				vector.y = y;
+				vector.y += 0.1f;
 				Instructions.transform.position = vector;
 				yield return typeof(WaitForEndOfFrame);
 			}
 			while (StartSign.transform.position.y <= 0)
 			{
-				float y2 = StartSign.transform.position.y + 0.1f;
 				Vector3 vector2 = StartSign.transform.position;
-				vector2.y = y2;
+				vector2.y += 0.1f;
 				StartSign.transform.position = vector2;
 				yield return typeof(WaitForEndOfFrame);
 			}
@@ -319,18 +293,16 @@ public class TitleMenu : MonoBehaviour
 			i6 = 0;
 			while (i6 <= 9)
 			{
-				float y3 = ContinueGUI.transform.position.y - 0.1f;
 				Vector3 vector3 = ContinueGUI.transform.position;
-				vector3.y = y3;
+				vector3.y -= 0.1f;
 				ContinueGUI.transform.position = vector3;
 				yield return typeof(WaitForEndOfFrame);
 				i6++;
 			}
 			while (ConfirmGUI.transform.position.y < 0)
 			{
-				float y4 = ConfirmGUI.transform.position.y + 0.1f;
 				Vector3 vector4 = ConfirmGUI.transform.position;
-				vector4.y = y4;
+				vector4.y += 0.1f;
 				ConfirmGUI.transform.position = vector4;
 				yield return typeof(WaitForEndOfFrame);
 			}
@@ -343,13 +315,11 @@ public class TitleMenu : MonoBehaviour
 		// Instructions and StartSign drop together until Instructions falls below y = -1.
 		while (Instructions.transform.position.y >= -1f)
 		{
-			float y = Instructions.transform.position.y - 0.1f;
 			Vector3 vector = Instructions.transform.position;
-			vector.y = y;
+			vector.y -= 0.1f;
 			Instructions.transform.position = vector;
-			float y2 = StartSign.transform.position.y - 0.1f;
 			Vector3 vector2 = StartSign.transform.position;
-			vector2.y = y2;
+			vector2.y -= 0.1f;
 			StartSign.transform.position = vector2;
 			yield return typeof(WaitForEndOfFrame);
 		}
@@ -364,9 +334,8 @@ public class TitleMenu : MonoBehaviour
 		{
 			while (GreenSign.transform.position.y > 1.05f)
 			{
-				float y = GreenSign.transform.position.y - 0.5f;
 				Vector3 vector = GreenSign.transform.position;
-				vector.y = y;
+				vector.y -= 0.5f;
 				GreenSign.transform.position = vector;
 				yield return typeof(WaitForEndOfFrame);
 			}
@@ -375,9 +344,8 @@ public class TitleMenu : MonoBehaviour
 		{
 			while (GreenSign.transform.position.y < 2)
 			{
-				float y2 = GreenSign.transform.position.y + 0.5f;
 				Vector3 vector2 = GreenSign.transform.position;
-				vector2.y = y2;
+				vector2.y += 0.5f;
 				GreenSign.transform.position = vector2;
 				yield return typeof(WaitForEndOfFrame);
 			}
@@ -395,17 +363,15 @@ public class TitleMenu : MonoBehaviour
 		StartCoroutine_Auto(GreenHeader(1));
 		while (GameLogo.transform.position.x > -1)
 		{
-			float x = GameLogo.transform.position.x - 0.25f;
 			Vector3 vector = GameLogo.transform.position;
-			vector.x = x;
+			vector.x -= 0.25f;
 			GameLogo.transform.position = vector;
 			yield return typeof(WaitForEndOfFrame);
 		}
 		while (ContinueGUI.transform.position.x > 0.5f)
 		{
-			float x2 = ContinueGUI.transform.position.x - 0.25f;
 			Vector3 vector2 = ContinueGUI.transform.position;
-			vector2.x = x2;
+			vector2.x -= 0.25f;
 			ContinueGUI.transform.position = vector2;
 			yield return typeof(WaitForEndOfFrame);
 		}
@@ -432,30 +398,26 @@ public class TitleMenu : MonoBehaviour
 			StartCoroutine_Auto(GreenHeader(1));
 			while (DifficultyGUI.transform.position.x < 1.5f)
 			{
-				float x = DifficultyGUI.transform.position.x + 0.25f;
 				Vector3 vector = DifficultyGUI.transform.position;
-				vector.x = x;
+				vector.x += 0.25f;
 				DifficultyGUI.transform.position = vector;
 				yield return typeof(WaitForEndOfFrame);
 			}
 			while (ContinueGUI.transform.position.x < 0.5f)
 			{
-				float x2 = ContinueGUI.transform.position.x + 0.25f;
 				Vector3 vector2 = ContinueGUI.transform.position;
-				vector2.x = x2;
+				vector2.x += 0.25f;
 				ContinueGUI.transform.position = vector2;
 				yield return typeof(WaitForEndOfFrame);
 			}
 			{
-				int x3 = 0;
 				Vector3 vector4 = ConfirmGUI.transform.position;
-				vector4.x = x3;
+				vector4.x = 0;
 				ConfirmGUI.transform.position = vector4;
 			}
 			{
-				float y = -1;
 				Vector3 vector3 = ConfirmGUI.transform.position;
-				vector3.y = y;
+				vector3.y = -1;
 				ConfirmGUI.transform.position = vector3;
 			}
 			ContinueButton = false;
@@ -474,16 +436,14 @@ public class TitleMenu : MonoBehaviour
 		PreviousButton.guiTexture.texture = PreviousButtonPressed;
 		while (ContinueGUI.transform.position.x < 1.5f)
 		{
-			float x = ContinueGUI.transform.position.x + 0.25f;
 			Vector3 vector = ContinueGUI.transform.position;
-			vector.x = x;
+			vector.x += 0.25f;
 			ContinueGUI.transform.position = vector;
 			yield return typeof(WaitForEndOfFrame);
 		}
 		{
-			int x3 = 0;
 			Vector3 vector3 = ConfirmGUI.transform.position;
-			vector3.x = x3;
+			vector3.x = 0;
 			ConfirmGUI.transform.position = vector3;
 		}
 		StartCoroutine_Auto(MoveCameraReverse());
@@ -498,9 +458,8 @@ public class TitleMenu : MonoBehaviour
 		LogoInSpace.gameObject.active = true;
 		while (DifficultyGUI.transform.position.x < 1.5f)
 		{
-			float x2 = DifficultyGUI.transform.position.x + 0.25f;
 			Vector3 vector2 = DifficultyGUI.transform.position;
-			vector2.x = x2;
+			vector2.x += 0.25f;
 			DifficultyGUI.transform.position = vector2;
 			yield return typeof(WaitForEndOfFrame);
 		}
@@ -541,9 +500,8 @@ public class TitleMenu : MonoBehaviour
 		i6 = 0;
 		while (i6 <= 9)
 		{
-			float y = ConfirmGUI.transform.position.y - 0.1f;
 			Vector3 vector = ConfirmGUI.transform.position;
-			vector.y = y;
+			vector.y -= 0.1f;
 			ConfirmGUI.transform.position = vector;
 			yield return typeof(WaitForEndOfFrame);
 			i6++;
@@ -552,9 +510,8 @@ public class TitleMenu : MonoBehaviour
 		i6 = 0;
 		while (i6 <= 9)
 		{
-			float y2 = ContinueGUI.transform.position.y + 0.1f;
 			Vector3 vector2 = ContinueGUI.transform.position;
-			vector2.y = y2;
+			vector2.y += 0.1f;
 			ContinueGUI.transform.position = vector2;
 			yield return typeof(WaitForEndOfFrame);
 			i6++;
@@ -575,9 +532,8 @@ public class TitleMenu : MonoBehaviour
 		StartCoroutine_Auto(MoveCamera());
 		while (GameLogo.transform.position.x > -1)
 		{
-			float x = GameLogo.transform.position.x - 0.25f;
 			Vector3 vector = GameLogo.transform.position;
-			vector.x = x;
+			vector.x -= 0.25f;
 			GameLogo.transform.position = vector;
 			yield return typeof(WaitForEndOfFrame);
 		}
@@ -587,18 +543,16 @@ public class TitleMenu : MonoBehaviour
 			StartCoroutine_Auto(GreenHeader(1));
 			while (ContinueGUI.transform.position.x > 0.5f)
 			{
-				float x2 = ContinueGUI.transform.position.x - 0.25f;
 				Vector3 vector2 = ContinueGUI.transform.position;
-				vector2.x = x2;
+				vector2.x -= 0.25f;
 				ContinueGUI.transform.position = vector2;
 				yield return typeof(WaitForEndOfFrame);
 			}
 		}
 		while (ConfirmGUI.transform.position.x > -1)
 		{
-			float x3 = ConfirmGUI.transform.position.x - 0.25f;
 			Vector3 vector3 = ConfirmGUI.transform.position;
-			vector3.x = x3;
+			vector3.x -= 0.25f;
 			ConfirmGUI.transform.position = vector3;
 			yield return typeof(WaitForEndOfFrame);
 		}
@@ -606,32 +560,28 @@ public class TitleMenu : MonoBehaviour
 		GreenText.text = "Select Difficulty Level";
 		while (ContinueGUI.transform.position.x > -1)
 		{
-			float x4 = ContinueGUI.transform.position.x - 0.25f;
 			Vector3 vector4 = ContinueGUI.transform.position;
-			vector4.x = x4;
+			vector4.x -= 0.25f;
 			ContinueGUI.transform.position = vector4;
 			yield return typeof(WaitForEndOfFrame);
 		}
 		StartCoroutine_Auto(GreenHeader(1));
 		while (DifficultyGUI.transform.position.x > 0)
 		{
-			float x5 = DifficultyGUI.transform.position.x - 0.25f;
 			Vector3 vector5 = DifficultyGUI.transform.position;
-			vector5.x = x5;
+			vector5.x -= 0.25f;
 			DifficultyGUI.transform.position = vector5;
 			yield return typeof(WaitForEndOfFrame);
 		}
 		{
-			int x6 = 0;
 			Vector3 vector7 = ConfirmGUI.transform.position;
-			vector7.x = x6;
+			vector7.x = 0;
 			ConfirmGUI.transform.position = vector7;
 		}
 		// ConfirmGUI is reset to x 0, y -1 so a later Confirm can slide it up from the same place.
-		int temp = -1;
 		{
 			Vector3 vector6 = ConfirmGUI.transform.position;
-			vector6.y = temp;
+			vector6.y = -1;
 			ConfirmGUI.transform.position = vector6;
 		}
 		yield break;
@@ -652,17 +602,15 @@ public class TitleMenu : MonoBehaviour
 		Check5.gameObject.active = false;
 		while (ControlsGUI.transform.position.x < 1.5f)
 		{
-			float x = ControlsGUI.transform.position.x + 0.25f;
 			Vector3 vector = ControlsGUI.transform.position;
-			vector.x = x;
+			vector.x += 0.25f;
 			ControlsGUI.transform.position = vector;
 			yield return typeof(WaitForEndOfFrame);
 		}
 		while (DifficultyGUI.transform.position.x < 0)
 		{
-			float x2 = DifficultyGUI.transform.position.x + 0.25f;
 			Vector3 vector2 = DifficultyGUI.transform.position;
-			vector2.x = x2;
+			vector2.x += 0.25f;
 			DifficultyGUI.transform.position = vector2;
 			yield return typeof(WaitForEndOfFrame);
 		}
@@ -682,33 +630,29 @@ public class TitleMenu : MonoBehaviour
 		StartCoroutine_Auto(GreenHeader(1));
 		while (GameLogo.transform.position.x > -1)
 		{
-			float x = GameLogo.transform.position.x - 0.25f;
 			Vector3 vector = GameLogo.transform.position;
-			vector.x = x;
+			vector.x -= 0.25f;
 			GameLogo.transform.position = vector;
 			yield return typeof(WaitForEndOfFrame);
 		}
 		while (ContinueGUI.transform.position.x > -1)
 		{
-			float x2 = ContinueGUI.transform.position.x - 0.25f;
 			Vector3 vector2 = ContinueGUI.transform.position;
-			vector2.x = x2;
+			vector2.x -= 0.25f;
 			ContinueGUI.transform.position = vector2;
 			yield return typeof(WaitForEndOfFrame);
 		}
 		while (ConfirmGUI.transform.position.x > -1)
 		{
-			float x3 = ConfirmGUI.transform.position.x - 0.25f;
 			Vector3 vector3 = ConfirmGUI.transform.position;
-			vector3.x = x3;
+			vector3.x -= 0.25f;
 			ConfirmGUI.transform.position = vector3;
 			yield return typeof(WaitForEndOfFrame);
 		}
 		while (DifficultyGUI.transform.position.x > 0)
 		{
-			float x4 = DifficultyGUI.transform.position.x - 0.25f;
 			Vector3 vector4 = DifficultyGUI.transform.position;
-			vector4.x = x4;
+			vector4.x -= 0.25f;
 			DifficultyGUI.transform.position = vector4;
 			yield return typeof(WaitForEndOfFrame);
 		}
@@ -716,18 +660,16 @@ public class TitleMenu : MonoBehaviour
 		GreenText.text = "Select Control Method";
 		while (DifficultyGUI.transform.position.x > -1)
 		{
-			float x5 = DifficultyGUI.transform.position.x - 0.25f;
 			Vector3 vector5 = DifficultyGUI.transform.position;
-			vector5.x = x5;
+			vector5.x -= 0.25f;
 			DifficultyGUI.transform.position = vector5;
 			yield return typeof(WaitForEndOfFrame);
 		}
 		StartCoroutine_Auto(GreenHeader(1));
 		while (ControlsGUI.transform.position.x > 0)
 		{
-			float x6 = ControlsGUI.transform.position.x - 0.25f;
 			Vector3 vector6 = ControlsGUI.transform.position;
-			vector6.x = x6;
+			vector6.x -= 0.25f;
 			ControlsGUI.transform.position = vector6;
 			yield return typeof(WaitForEndOfFrame);
 		}
@@ -752,13 +694,11 @@ public class TitleMenu : MonoBehaviour
 		temp = Cam.transform.position.z;
 		while (Cam.transform.position.z >= temp - 10)
 		{
-			float z = Cam.transform.position.z - 1.6f;
 			Vector3 vector = Cam.transform.position;
-			vector.z = z;
+			vector.z -= 1.6f;
 			Cam.transform.position = vector;
-			float x = Cam.transform.position.x + 1.6f;
 			Vector3 vector2 = Cam.transform.position;
-			vector2.x = x;
+			vector2.x += 1.6f;
 			Cam.transform.position = vector2;
 			yield return typeof(WaitForEndOfFrame);
 		}
@@ -775,9 +715,8 @@ public class TitleMenu : MonoBehaviour
 		HomeButton.gameObject.active = false;
 		while (ContactBoard.transform.position.x > -0.5f)
 		{
-			float x = ContactBoard.transform.position.x - 0.25f;
 			Vector3 vector = ContactBoard.transform.position;
-			vector.x = x;
+			vector.x -= 0.25f;
 			ContactBoard.transform.position = vector;
 			yield return typeof(WaitForEndOfFrame);
 		}
@@ -785,13 +724,11 @@ public class TitleMenu : MonoBehaviour
 		temp = Cam.transform.position.z;
 		while (Cam.transform.position.z >= temp - 10)
 		{
-			float z = Cam.transform.position.z - 1.6f;
 			Vector3 vector2 = Cam.transform.position;
-			vector2.z = z;
+			vector2.z -= 1.6f;
 			Cam.transform.position = vector2;
-			float x2 = Cam.transform.position.x + 1.6f;
 			Vector3 vector3 = Cam.transform.position;
-			vector3.x = x2;
+			vector3.x += 1.6f;
 			Cam.transform.position = vector3;
 			yield return typeof(WaitForEndOfFrame);
 		}
@@ -808,13 +745,11 @@ public class TitleMenu : MonoBehaviour
 		temp = Cam.transform.position.x;
 		while (Cam.transform.position.x >= temp - 10)
 		{
-			float z = Cam.transform.position.z + 1.6f;
 			Vector3 vector = Cam.transform.position;
-			vector.z = z;
+			vector.z += 1.6f;
 			Cam.transform.position = vector;
-			float x = Cam.transform.position.x - 1.6f;
 			Vector3 vector2 = Cam.transform.position;
-			vector2.x = x;
+			vector2.x -= 1.6f;
 			Cam.transform.position = vector2;
 			yield return typeof(WaitForEndOfFrame);
 		}
@@ -875,9 +810,8 @@ public class TitleMenu : MonoBehaviour
 		StartCoroutine_Auto(SlideDown(Instructions));
 		while (GameLogo.transform.position.x > -1)
 		{
-			float x = GameLogo.transform.position.x - 0.25f;
 			Vector3 vector = GameLogo.transform.position;
-			vector.x = x;
+			vector.x -= 0.25f;
 			GameLogo.transform.position = vector;
 			yield return typeof(WaitForEndOfFrame);
 		}
@@ -887,9 +821,8 @@ public class TitleMenu : MonoBehaviour
 		HomeButton.gameObject.active = true;
 		while (ContactBoard.transform.position.x < 0.5f)
 		{
-			float x2 = ContactBoard.transform.position.x + 0.25f;
 			Vector3 vector2 = ContactBoard.transform.position;
-			vector2.x = x2;
+			vector2.x += 0.25f;
 			ContactBoard.transform.position = vector2;
 			yield return typeof(WaitForEndOfFrame);
 		}
@@ -925,9 +858,8 @@ public class TitleMenu : MonoBehaviour
 			PlayerPrefs.SetInt("Island21Status", 1);
 			PlayerPrefs.SetInt("PlayerScore", 0);
 			{
-				float y = -1;
 				Vector3 vector = ContinueGUI.transform.position;
-				vector.y = y;
+				vector.y = -1;
 				ContinueGUI.transform.position = vector;
 			}
 			StartCoroutine_Auto(Difficulty());
@@ -1014,13 +946,11 @@ public class TitleMenu : MonoBehaviour
 		// alongside it.
 		while (TiltGUI.transform.position.x > 0)
 		{
-			float x = ControlsGUI.transform.position.x - 0.25f;
 			Vector3 vector = ControlsGUI.transform.position;
-			vector.x = x;
+			vector.x -= 0.25f;
 			ControlsGUI.transform.position = vector;
-			float x2 = TiltGUI.transform.position.x - 0.25f;
 			Vector3 vector2 = TiltGUI.transform.position;
-			vector2.x = x2;
+			vector2.x -= 0.25f;
 			TiltGUI.transform.position = vector2;
 			yield return typeof(WaitForEndOfFrame);
 		}

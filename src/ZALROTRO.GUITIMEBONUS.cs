@@ -21,9 +21,8 @@ public class GUITimeBonus : MonoBehaviour
         // Ten frames of +0.02 raise the notice 0.2 in total, from y = 1 to 1.2.
         while (i < 10)
         {
-            var y = transform.position.y + 0.02f;
             var position = transform.position;
-            position.y = y;
+            position.y += 0.02f;
             transform.position = position;
             yield return typeof(WaitForEndOfFrame);
             i++;

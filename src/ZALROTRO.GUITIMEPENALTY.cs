@@ -21,9 +21,8 @@ public class GUITimePenalty : MonoBehaviour
         while (i < 10)
         {
             // Ten frames of -0.02 lower the notice 0.2 in total, from y = 1 to 0.8.
-            var y = transform.position.y - 0.02f;
             var position = transform.position;
-            position.y = y;
+            position.y -= 0.02f;
             transform.position = position;
             yield return typeof(WaitForEndOfFrame);
             i++;

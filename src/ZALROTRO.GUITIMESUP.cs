@@ -36,13 +36,11 @@ public class GUITimesUp : MonoBehaviour
             i = 0;
             while (i <= 9)
             {
-                var leftY = LeavesLeft.transform.position.y + 0.1f;
                 var leftPosition = LeavesLeft.transform.position;
-                leftPosition.y = leftY;
+                leftPosition.y += 0.1f;
                 LeavesLeft.transform.position = leftPosition;
-                var rightY = LeavesRight.transform.position.y + 0.1f;
                 var rightPosition = LeavesRight.transform.position;
-                rightPosition.y = rightY;
+                rightPosition.y += 0.1f;
                 LeavesRight.transform.position = rightPosition;
                 yield return new WaitForSeconds(0.01f);
                 i++;
@@ -53,9 +51,8 @@ public class GUITimesUp : MonoBehaviour
             i2 = 0;
             while (i2 <= 19)
             {
-                var rightY = LeavesRight.transform.position.y + 0.05f;
                 var rightPosition = LeavesRight.transform.position;
-                rightPosition.y = rightY;
+                rightPosition.y += 0.05f;
                 LeavesRight.transform.position = rightPosition;
                 yield return new WaitForSeconds(0.01f);
                 i2++;
@@ -72,9 +69,8 @@ public class GUITimesUp : MonoBehaviour
             // matches no sign does nothing.
             while (i3 <= 9)
             {
-                var y = TimeUpSign.transform.position.y + 0.1f;
                 var position = TimeUpSign.transform.position;
-                position.y = y;
+                position.y += 0.1f;
                 TimeUpSign.transform.position = position;
                 yield return typeof(WaitForEndOfFrame);
                 i3++;
@@ -90,9 +86,8 @@ public class GUITimesUp : MonoBehaviour
             i4 = 0;
             while (i4 <= 9)
             {
-                var y = TipSign.transform.position.y + 0.1f;
                 var position = TipSign.transform.position;
-                position.y = y;
+                position.y += 0.1f;
                 TipSign.transform.position = position;
                 yield return typeof(WaitForEndOfFrame);
                 i4++;
@@ -104,9 +99,8 @@ public class GUITimesUp : MonoBehaviour
             i5 = 0;
             while (i5 <= 9)
             {
-                var y = RetrySign.transform.position.y + 0.1f;
                 var position = RetrySign.transform.position;
-                position.y = y;
+                position.y += 0.1f;
                 RetrySign.transform.position = position;
                 yield return typeof(WaitForEndOfFrame);
                 i5++;
@@ -195,9 +189,8 @@ public class GUITimesUp : MonoBehaviour
         // scene. A sign already below 0 reloads at once.
         while (LoadingSign.transform.position.y >= 0)
         {
-            var y = LoadingSign.transform.position.y - 0.05f;
             var position = LoadingSign.transform.position;
-            position.y = y;
+            position.y -= 0.05f;
             LoadingSign.transform.position = position;
             yield return typeof(WaitForEndOfFrame);
         }
@@ -213,9 +206,8 @@ public class GUITimesUp : MonoBehaviour
         LoadingSign.gameObject.SetActiveRecursively(true);
         while (LoadingSign.transform.position.y >= 0)
         {
-            var y = LoadingSign.transform.position.y - 0.05f;
             var position = LoadingSign.transform.position;
-            position.y = y;
+            position.y -= 0.05f;
             LoadingSign.transform.position = position;
             yield return typeof(WaitForEndOfFrame);
         }
@@ -231,9 +223,8 @@ public class GUITimesUp : MonoBehaviour
         LoadingSign.gameObject.SetActiveRecursively(true);
         while (LoadingSign.transform.position.y >= 0)
         {
-            var y = LoadingSign.transform.position.y - 0.05f;
             var position = LoadingSign.transform.position;
-            position.y = y;
+            position.y -= 0.05f;
             LoadingSign.transform.position = position;
             yield return typeof(WaitForEndOfFrame);
         }
