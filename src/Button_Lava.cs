@@ -32,9 +32,9 @@ public class Button_Lava : MonoBehaviour
 
 		for(i = 0; i < 19; i++)
 		{
-			var temp2 = transform.position;
-			temp2.y -= 0.01f;
-			transform.position = temp2;
+			var position = transform.position;
+			position.y -= 0.01f;
+			transform.position = position;
 			yield return new WaitForEndOfFrame();	
 		}
 
@@ -90,9 +90,9 @@ public class Button_Lava : MonoBehaviour
 		// loop then zeroes all three axes.
 		while(Target.transform.localScale.y >= 0)
 		{
-			var temp2 =  Target.transform.localScale;
-			temp2.y -= 0.02f;
-			Target.transform.localScale = temp2;
+			var scale = Target.transform.localScale;
+			scale.y -= 0.02f;
+			Target.transform.localScale = scale;
 			yield return new WaitForEndOfFrame();
 		}
 		Target.transform.localScale = new Vector3(0,0,0);
@@ -105,25 +105,25 @@ public class Button_Lava : MonoBehaviour
 
 		// Moving both HUD roots to y = -2 takes them off the 0..1 viewport range that GUI elements
 		// use. CloseLetterBox puts them back at 0.
-		var temp2 = HudToHide.transform.position;
-		temp2.y = -2;
-		HudToHide.transform.position = temp2;
+		var position = HudToHide.transform.position;
+		position.y = -2;
+		HudToHide.transform.position = position;
 
-		var temp4 = PauseToHide.transform.position;
-		temp4.y = -2;
-		PauseToHide.transform.position = temp4;
+		position = PauseToHide.transform.position;
+		position.y = -2;
+		PauseToHide.transform.position = position;
 
 		// The loop runs 26 frames at 2 pixels each, so each bar moves 52 pixels. CloseLetterBox
 		// moves them back by the same amount.
 		for(n = 0; n <= 25; n++)
 		{			
-			var temp6 = LetterBoxTop.guiTexture.pixelInset;
-			temp6.y -= 2;
-			LetterBoxTop.guiTexture.pixelInset = temp6;	
+			var inset = LetterBoxTop.guiTexture.pixelInset;
+			inset.y -= 2;
+			LetterBoxTop.guiTexture.pixelInset = inset;	
 
-			var temp8 = LetterBoxBottom.guiTexture.pixelInset;
-			temp8.y += 2;
-			LetterBoxBottom.guiTexture.pixelInset = temp8;	
+			inset = LetterBoxBottom.guiTexture.pixelInset;
+			inset.y += 2;
+			LetterBoxBottom.guiTexture.pixelInset = inset;	
 			yield return new WaitForEndOfFrame();
 		}
 	}
@@ -132,23 +132,23 @@ public class Button_Lava : MonoBehaviour
 	{
 		for(n = 0; n <= 25; n++)
 		{
-			var tempRec1 = LetterBoxTop.guiTexture.pixelInset;
-			tempRec1.y += 2;
-			LetterBoxTop.guiTexture.pixelInset = tempRec1;
+			var inset = LetterBoxTop.guiTexture.pixelInset;
+			inset.y += 2;
+			LetterBoxTop.guiTexture.pixelInset = inset;
 
-			var tempRec2 = LetterBoxBottom.guiTexture.pixelInset;
-			tempRec2.y -= 2;
-			LetterBoxBottom.guiTexture.pixelInset = tempRec2;	
+			inset = LetterBoxBottom.guiTexture.pixelInset;
+			inset.y -= 2;
+			LetterBoxBottom.guiTexture.pixelInset = inset;	
 			yield return new WaitForEndOfFrame();
 		}
 
-		var temp12 = HudToHide.transform.position;
-		temp12.y = 0;
-		HudToHide.transform.position = temp12;
+		var position = HudToHide.transform.position;
+		position.y = 0;
+		HudToHide.transform.position = position;
 
-		var temp14 = PauseToHide.transform.position;
-		temp14.y = 0;
-		PauseToHide.transform.position = temp14;
+		position = PauseToHide.transform.position;
+		position.y = 0;
+		PauseToHide.transform.position = position;
 		LetterBoxTop.gameObject.active = false;
 		LetterBoxBottom.gameObject.active = false;
 	}

@@ -25,9 +25,9 @@ public class Button_Platform : MonoBehaviour
 
 		for(i = 0; i < 19; i++)
 		{
-			var temp2 = transform.position;
-			temp2.y -= 0.01f;
-			transform.position = temp2;
+			var position = transform.position;
+			position.y -= 0.01f;
+			transform.position = position;
 			yield return new WaitForEndOfFrame();	
 		}
 		
@@ -77,25 +77,25 @@ public class Button_Platform : MonoBehaviour
 
 		// The HUD and pause menu are pushed to y = -2, off the viewport, while the bars are shown.
 		// They are restored to 0 on close.
-		var temp2 = HudToHide.transform.position;
-		temp2.y = -2;
-		HudToHide.transform.position = temp2;
+		var position = HudToHide.transform.position;
+		position.y = -2;
+		HudToHide.transform.position = position;
 
-		var temp4 = PauseToHide.transform.position;
-		temp4.y = -2;
-		PauseToHide.transform.position = temp4;
+		position = PauseToHide.transform.position;
+		position.y = -2;
+		PauseToHide.transform.position = position;
 
 		// The loop runs 26 frames of 2 pixels, a 52-pixel slide. Open and close must keep the same
 		// count so the bars end where they began.
 		for(n = 0; n <= 25; n++)
 		{
-			var temp6 = LetterBoxTop.guiTexture.pixelInset;
-			temp6.y -= 2;
-			LetterBoxTop.guiTexture.pixelInset = temp6;	
+			var inset = LetterBoxTop.guiTexture.pixelInset;
+			inset.y -= 2;
+			LetterBoxTop.guiTexture.pixelInset = inset;	
 
-			var temp8 = LetterBoxBottom.guiTexture.pixelInset;
-			temp8.y += 2;
-			LetterBoxBottom.guiTexture.pixelInset = temp8;
+			inset = LetterBoxBottom.guiTexture.pixelInset;
+			inset.y += 2;
+			LetterBoxBottom.guiTexture.pixelInset = inset;
 						
 			yield return new WaitForEndOfFrame();
 		}
@@ -105,24 +105,24 @@ public class Button_Platform : MonoBehaviour
 	{
 		for(n = 0; n <= 25; n++)
 		{
-			var tempRec1 = LetterBoxTop.guiTexture.pixelInset;
-			tempRec1.y += 2;
-			LetterBoxTop.guiTexture.pixelInset = tempRec1;
+			var inset = LetterBoxTop.guiTexture.pixelInset;
+			inset.y += 2;
+			LetterBoxTop.guiTexture.pixelInset = inset;
 
-			var tempRec2 = LetterBoxBottom.guiTexture.pixelInset;
-			tempRec2.y -= 2;
-			LetterBoxBottom.guiTexture.pixelInset = tempRec2;
+			inset = LetterBoxBottom.guiTexture.pixelInset;
+			inset.y -= 2;
+			LetterBoxBottom.guiTexture.pixelInset = inset;
 						
 			yield return new WaitForEndOfFrame();
 		}
 
-		var temp12 = HudToHide.transform.position;
-		temp12.y = 0;
-		HudToHide.transform.position = temp12;
+		var position = HudToHide.transform.position;
+		position.y = 0;
+		HudToHide.transform.position = position;
 
-		var temp14 = PauseToHide.transform.position;
-		temp14.y = 0;
-		PauseToHide.transform.position = temp14;
+		position = PauseToHide.transform.position;
+		position.y = 0;
+		PauseToHide.transform.position = position;
 		LetterBoxTop.gameObject.active = false;
 		LetterBoxBottom.gameObject.active = false;
 	}

@@ -13,13 +13,13 @@ public class CameraFollow : MonoBehaviour
 	{
 		if (!GlobalVars.LevelGetReady && ! GlobalVars.GamePaused && ! GlobalVars.ButtonOverhead)
 		{
-			var temp2 = transform.position;
-			temp2.x = player.transform.position.x - (5);
-			transform.position = temp2;
+			var position = transform.position;
+			position.x = player.transform.position.x - (5);
+			transform.position = position;
 
-			var temp4 = transform.position;
-			temp4.z = player.transform.position.z - (5);
-			transform.position = temp4;
+			position = transform.position;
+			position.z = player.transform.position.z - (5);
+			transform.position = position;
 		}
 	}
 

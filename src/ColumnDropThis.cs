@@ -25,9 +25,9 @@ public class ColumnDropThis : MonoBehaviour
 	{
 		for(i = 0; i <= 46; i++)
 		{
-			var temp2 = transform.position;
-			temp2.y -= 0.05f;
-			transform.position = temp2;
+			var position = transform.position;
+			position.y -= 0.05f;
+			transform.position = position;
 			yield return typeof(WaitForEndOfFrame);
 		}
 	}

@@ -24,17 +24,15 @@ public class DemoObjectScript : MonoBehaviour {
 	}
 
 	public void  OnTriggerEnter ( Collider other  ){
-		bool a = true;
 		// Triggered is set as soon as FadeOut starts, so each object fades only once.
-		if(!other.gameObject.CompareTag("Player") || Triggered == a)
+		if(!other.gameObject.CompareTag("Player") || Triggered)
 			return;
 		if(!TriggerOnExit)
 			StartCoroutine(FadeOut());
 	}
 
 	public void  OnTriggerExit ( Collider other  ){
-		bool a = true;
-		if(!other.gameObject.CompareTag("Player") || Triggered == a)
+		if(!other.gameObject.CompareTag("Player") || Triggered)
 			return;
 		if(TriggerOnExit)
 			StartCoroutine(FadeOut());

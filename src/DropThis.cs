@@ -11,18 +11,18 @@ public class DropThis : MonoBehaviour {
 		// The loop runs while y >= Bottom, so it ends up to one step below Bottom (0.1 here, 0.05
 		// in DropItSlow). Speed is per frame.
 		while(transform.position.y >= Bottom) {
-			Vector3 temp25 = transform.position;
-			temp25.y -= 0.1f;
-			transform.position = temp25;
+			Vector3 position = transform.position;
+			position.y -= 0.1f;
+			transform.position = position;
 			yield return null;
 		}
 	}
 
 	public IEnumerator  DropItSlow () {
 		while(transform.position.y >= Bottom) {
-			Vector3 temp26 = transform.position;
-			temp26.y -= 0.05f;
-			transform.position = temp26;
+			Vector3 position = transform.position;
+			position.y -= 0.05f;
+			transform.position = position;
 			yield return null;
 		}
 	}

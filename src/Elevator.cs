@@ -27,18 +27,18 @@ public class Elevator : MonoBehaviour {
 		bool bok = true;
 		if(flipper == bok) {
 			// ElevatorSpeed is in units per second through deltaTime.
-			Vector3 temp27 = CachedTransform.position;
-			temp27.y += ElevatorSpeed * Time.deltaTime;
-			CachedTransform.position = temp27;
+			Vector3 position = CachedTransform.position;
+			position.y += ElevatorSpeed * Time.deltaTime;
+			CachedTransform.position = position;
 		} else {
-			Vector3 temp28 = CachedTransform.position;
-			temp28.y -= ElevatorSpeed * Time.deltaTime;
-			CachedTransform.position = temp28;
+			Vector3 position = CachedTransform.position;
+			position.y -= ElevatorSpeed * Time.deltaTime;
+			CachedTransform.position = position;
 		}
 		if(CachedTransform.position.y > ElevatorTop) {
-			Vector3 temp29 = CachedTransform.position;
-			temp29.y = ElevatorTop;
-			CachedTransform.position = temp29;
+			Vector3 position = CachedTransform.position;
+			position.y = ElevatorTop;
+			CachedTransform.position = position;
 			CachedRenderer.material.mainTexture = FloorTexture;
 			// The isPlaying check stops the sound restarting each frame while the lift is held at
 			// an end.
@@ -52,9 +52,9 @@ public class Elevator : MonoBehaviour {
 			}
 		}
 		if(CachedTransform.position.y <= ElevatorBottom) {
-			Vector3 temp30 = CachedTransform.position;
-			temp30.y = ElevatorBottom;
-			CachedTransform.position = temp30;
+			Vector3 position = CachedTransform.position;
+			position.y = ElevatorBottom;
+			CachedTransform.position = position;
 			CachedRenderer.material.mainTexture = FloorTexture;
 			if(!GlobalVars.LevelGetReady && !(audio).isPlaying)
 				(audio).Play();

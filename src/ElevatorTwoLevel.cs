@@ -31,18 +31,18 @@ public class ElevatorTwoLevel : MonoBehaviour {
 	/// </summary>
 	public IEnumerator  MoveElevator () {
 		if(flipper) {
-			Vector3 temp31 = CachedTransform.position;
-			temp31.y += ElevatorSpeed * Time.deltaTime;
-			CachedTransform.position = temp31;
+			Vector3 position = CachedTransform.position;
+			position.y += ElevatorSpeed * Time.deltaTime;
+			CachedTransform.position = position;
 		} else {
-			Vector3 temp32 = CachedTransform.position;
-			temp32.y -= ElevatorSpeed * Time.deltaTime;
-			CachedTransform.position = temp32;
+			Vector3 position = CachedTransform.position;
+			position.y -= ElevatorSpeed * Time.deltaTime;
+			CachedTransform.position = position;
 		}
 		if(CachedTransform.position.y > ElevatorTop) {
-			Vector3 temp33 = CachedTransform.position;
-			temp33.y = ElevatorTop;
-			CachedTransform.position = temp33;
+			Vector3 position = CachedTransform.position;
+			position.y = ElevatorTop;
+			CachedTransform.position = position;
 			if(!GlobalVars.LevelGetReady && !(audio).isPlaying)
 				(audio).Play();
 			CachedRenderer.material.mainTexture = FloorTexture;
@@ -55,9 +55,9 @@ public class ElevatorTwoLevel : MonoBehaviour {
 		// Going up, the first crossing clamps to the middle and pauses. Coroutines started during
 		// the pause clamp back to it too, so the lift holds until IsAboveMiddle is set.
 		if(CachedTransform.position.y >= ElevatorMiddle && flipper && !IsAboveMiddle) {
-			Vector3 temp34 = CachedTransform.position;
-			temp34.y = ElevatorMiddle;
-			CachedTransform.position = temp34;
+			Vector3 position = CachedTransform.position;
+			position.y = ElevatorMiddle;
+			CachedTransform.position = position;
 			if(!GlobalVars.LevelGetReady && !(audio).isPlaying)
 				(audio).Play();
 			CachedRenderer.material.mainTexture = FloorTexture;
@@ -72,9 +72,9 @@ public class ElevatorTwoLevel : MonoBehaviour {
 		if(CachedTransform.position.y <= ElevatorMiddle && !flipper && IsAboveMiddle) {
 			// The clamp puts the lift 0.01 below ElevatorMiddle, strictly under the middle, when
 			// it stops on the way down.
-			Vector3 temp35 = CachedTransform.position;
-			temp35.y = ElevatorMiddle - 0.01f;
-			CachedTransform.position = temp35;
+			Vector3 position = CachedTransform.position;
+			position.y = ElevatorMiddle - 0.01f;
+			CachedTransform.position = position;
 			if(!GlobalVars.LevelGetReady && !(audio).isPlaying)
 				(audio).Play();
 			CachedRenderer.material.mainTexture = FloorTexture;
@@ -86,9 +86,9 @@ public class ElevatorTwoLevel : MonoBehaviour {
 		// At the bottom the direction turns upward again, completing the cycle bottom, middle,
 		// top, middle, bottom.
 		if(CachedTransform.position.y <= ElevatorBottom) {
-			Vector3 temp36 = CachedTransform.position;
-			temp36.y = ElevatorBottom;
-			CachedTransform.position = temp36;
+			Vector3 position = CachedTransform.position;
+			position.y = ElevatorBottom;
+			CachedTransform.position = position;
 			if(!GlobalVars.LevelGetReady && !(audio).isPlaying)
 				(audio).Play();
 			CachedRenderer.material.mainTexture = FloorTexture;

@@ -99,41 +99,36 @@ public class GUIGameOver : MonoBehaviour
     {
         // Every sign starts at y = -1, below the visible area, and SlideUp later raises each one
         // by exactly 1.0.
-        var i = GameOverSign.transform.position;
-        i.y = -1;
-        GameOverSign.transform.position = i;
-        var o = SkullAndCrossbones.transform.position;
-        o.y = -1;
-        SkullAndCrossbones.transform.position = o;
-        var s = LeavesLeft.transform.position;
-        s.y = -1;
-        LeavesLeft.transform.position = s;
-        var x = LeavesRight.transform.position;
-        x.y = -1;
-        LeavesRight.transform.position = x;
-        var z = TotalSign.transform.position;
-        z.y = -1;
-        TotalSign.transform.position = z;
-        var @as = -1;
-        var by = DiamondsSign.transform.position;
-        by.y = @as;
-        DiamondsSign.transform.position = by;
-        var @do = -1;
-        var @if = DiamondIcon.transform.position;
-        @if.y = @do;
-        DiamondIcon.transform.position = @if;
-        var @in = -1;
-        var @is = BonusesSign.transform.position;
-        @is.y = @in;
-        BonusesSign.transform.position = @is;
-        var on = -1;
-        var @or = BonusesIcon.transform.position;
-        @or.y = on;
-        BonusesIcon.transform.position = @or;
-        var @add = -1;
-        var and = RetrySign.transform.position;
-        and.y = @add;
-        RetrySign.transform.position = and;
+        var position = GameOverSign.transform.position;
+        position.y = -1;
+        GameOverSign.transform.position = position;
+        position = SkullAndCrossbones.transform.position;
+        position.y = -1;
+        SkullAndCrossbones.transform.position = position;
+        position = LeavesLeft.transform.position;
+        position.y = -1;
+        LeavesLeft.transform.position = position;
+        position = LeavesRight.transform.position;
+        position.y = -1;
+        LeavesRight.transform.position = position;
+        position = TotalSign.transform.position;
+        position.y = -1;
+        TotalSign.transform.position = position;
+        position = DiamondsSign.transform.position;
+        position.y = -1;
+        DiamondsSign.transform.position = position;
+        position = DiamondIcon.transform.position;
+        position.y = -1;
+        DiamondIcon.transform.position = position;
+        position = BonusesSign.transform.position;
+        position.y = -1;
+        BonusesSign.transform.position = position;
+        position = BonusesIcon.transform.position;
+        position.y = -1;
+        BonusesIcon.transform.position = position;
+        position = RetrySign.transform.position;
+        position.y = -1;
+        RetrySign.transform.position = position;
         Hidden = true;
         // Levels 11–20 and 21–30 swap in a different bonus icon. Any other level keeps the texture
         // assigned in the scene.
@@ -149,10 +144,9 @@ public class GUIGameOver : MonoBehaviour
 
     public virtual void ShowGameOver()
     {
-        var a = true;
         // Hidden makes this run only once, so a repeated call cannot restart the music or the
         // slide sequence.
-        if (Hidden == a)
+        if (Hidden)
         {
             Hidden = false;
             if (GlobalVars.UseJoy)

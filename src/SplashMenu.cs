@@ -40,45 +40,45 @@ public class SplashMenu : MonoBehaviour {
 	public void  Start (){
 		Screen.sleepTimeout = 30;
 		
-        Vector3 temp2 = GreenSign.position;
-        temp2.y += 1;
-        GreenSign.position = temp2;
+        Vector3 position = GreenSign.position;
+        position.y += 1;
+        GreenSign.position = position;
 		
-        Vector3 temp3 = LeavesTL.position;
-        temp3.x -= 1;
-        LeavesTL.position = temp3;
+        position = LeavesTL.position;
+        position.x -= 1;
+        LeavesTL.position = position;
         
-        Vector3 temp4 = LeavesTL.position;
-        temp4.y += 1;
-        LeavesTL.position = temp4;
+        position = LeavesTL.position;
+        position.y += 1;
+        LeavesTL.position = position;
 		
-        Vector3 temp5 = LeavesTR.position;
-        temp5.x += 1;
-        LeavesTR.position = temp5;
+        position = LeavesTR.position;
+        position.x += 1;
+        LeavesTR.position = position;
         
-        Vector3 temp6 = LeavesTR.position;
-        temp6.y += 1;
-        LeavesTR.position = temp6;
+        position = LeavesTR.position;
+        position.y += 1;
+        LeavesTR.position = position;
 		
-        Vector3 temp7 = LeavesBL.position;
-        temp7.x -= 1;
-        LeavesBL.position = temp7;
+        position = LeavesBL.position;
+        position.x -= 1;
+        LeavesBL.position = position;
         
-        Vector3 temp8 = LeavesBL.position;
-        temp8.y -= 1;
-        LeavesBL.position = temp8;
+        position = LeavesBL.position;
+        position.y -= 1;
+        LeavesBL.position = position;
 		
-        Vector3 temp9 = LeavesBR.position;
-        temp9.x += 1;
-        LeavesBR.position = temp9;
+        position = LeavesBR.position;
+        position.x += 1;
+        LeavesBR.position = position;
         
-        Vector3 temp10 = LeavesBR.position;
-        temp10.y -= 1;
-        LeavesBR.position = temp10;
+        position = LeavesBR.position;
+        position.y -= 1;
+        LeavesBR.position = position;
 		
-        Vector3 temp11 = Instructions.position;
-        temp11.y -= 1;
-        Instructions.position = temp11;
+        position = Instructions.position;
+        position.y -= 1;
+        Instructions.position = position;
 		
 		// Casting the Vector2 to Vector3 gives z = 0, so only x and y scale shrink; LeavesAppear
 		// adds 0.025 × 20 = 0.5 back.
@@ -94,9 +94,8 @@ public class SplashMenu : MonoBehaviour {
 	/// s each, giving a 24 s cycle. The first wait leaves the scene's own text up for 4 s.
 	/// </summary>
 	public IEnumerator RotateText () {
-		bool a = true;
 		bool Rotate = true;
-		while(Rotate == a) {
+		while(Rotate) {
 			yield return new WaitForSeconds(4);
 			Instructions1.guiText.text = "The demo includes the first three";
 			Instructions2.guiText.text = "islands from the full game...";
@@ -130,37 +129,37 @@ public class SplashMenu : MonoBehaviour {
 		// There are 20 frames (0 to 19) of 0.05 each, a total of 1 unit, which undoes the offsets
 		// from Start. Steps are per frame, so the speed follows the frame rate.
 		for(i = 0; i <= 19; i++) {
-			Vector3 temp12 = LeavesTL.position;
-			temp12.x += 0.05f;
-			LeavesTL.position = temp12;
+			Vector3 position = LeavesTL.position;
+			position.x += 0.05f;
+			LeavesTL.position = position;
 
-			Vector3 temp13 = LeavesTL.position;
-			temp13.y -= 0.05f;
-			LeavesTL.position = temp13;
+			position = LeavesTL.position;
+			position.y -= 0.05f;
+			LeavesTL.position = position;
 
-			Vector3 temp14 = LeavesTR.position;
-			temp14.x -= 0.05f;
-			LeavesTR.position = temp14;
+			position = LeavesTR.position;
+			position.x -= 0.05f;
+			LeavesTR.position = position;
 
-			Vector3 temp15 = LeavesTR.position;
-			temp15.y -= 0.05f;
-			LeavesTR.position = temp15;
+			position = LeavesTR.position;
+			position.y -= 0.05f;
+			LeavesTR.position = position;
 
-			Vector3 temp16 = LeavesBL.position;
-			temp16.x += 0.05f;
-			LeavesBL.position = temp16;
+			position = LeavesBL.position;
+			position.x += 0.05f;
+			LeavesBL.position = position;
 
-			Vector3 temp17 = LeavesBL.position;
-			temp17.y += 0.05f;
-			LeavesBL.position = temp17;
+			position = LeavesBL.position;
+			position.y += 0.05f;
+			LeavesBL.position = position;
 
-			Vector3 temp18 = LeavesBR.position;
-			temp18.x -= 0.05f;
-			LeavesBR.position = temp18;
+			position = LeavesBR.position;
+			position.x -= 0.05f;
+			LeavesBR.position = position;
 
-			Vector3 temp19 = LeavesBR.position;
-			temp19.y += 0.05f;
-			LeavesBR.position = temp19;
+			position = LeavesBR.position;
+			position.y += 0.05f;
+			LeavesBR.position = position;
 
 			GameLogo.transform.localScale = GameLogo.transform.localScale + (Vector3)new Vector2(0.025f, 0.025f);
 			yield return null;
@@ -171,9 +170,9 @@ public class SplashMenu : MonoBehaviour {
 		// Only the Instructions transform moves; any other target makes this a no-op.
 		if(object.Equals(target, Instructions)) {
 			for(i1 = 0; i1 <= 19; i1++) {
-				Vector3 temp20 = Instructions.transform.position;
-				temp20.y += 0.05f;
-				Instructions.transform.position = temp20;
+				Vector3 position = Instructions.transform.position;
+				position.y += 0.05f;
+				Instructions.transform.position = position;
 				yield return null;
 			}	
 		}
@@ -184,13 +183,13 @@ public class SplashMenu : MonoBehaviour {
 	/// </summary>
 	public IEnumerator SlideDown (object target) {
 		for(i2 = 0; i2 <= 19; i2++) {
-			Vector3 temp21 = Instructions.transform.position;
-			temp21.y -= 0.05f;
-			Instructions.transform.position = temp21;
+			Vector3 position = Instructions.transform.position;
+			position.y -= 0.05f;
+			Instructions.transform.position = position;
 
-			Vector3 temp22 = StartSign.transform.position;
-			temp22.y -= 0.05f;
-			StartSign.transform.position = temp22;
+			position = StartSign.transform.position;
+			position.y -= 0.05f;
+			StartSign.transform.position = position;
 
 			yield return null;
 		}
@@ -201,17 +200,17 @@ public class SplashMenu : MonoBehaviour {
 		// stop anywhere from 0.55 to 1.05 going down, and at 2 or above going up.
 		if(object.Equals(direction, 1)) {
 			while(GreenSign.transform.position.y > 1.05f) {
-				Vector3 temp23 = GreenSign.transform.position;
-				temp23.y -= 0.5f;
-				GreenSign.transform.position = temp23;
+				Vector3 position = GreenSign.transform.position;
+				position.y -= 0.5f;
+				GreenSign.transform.position = position;
 				yield return null;
 
 			}
 		} else {
 			while(GreenSign.transform.position.y < 2) {
-				Vector3 temp24 = GreenSign.transform.position;
-				temp24.y += 0.5f;
-				GreenSign.transform.position = temp24;
+				Vector3 position = GreenSign.transform.position;
+				position.y += 0.5f;
+				GreenSign.transform.position = position;
 				yield return null;
 			}
 		}
