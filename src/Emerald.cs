@@ -13,7 +13,7 @@ public class Emerald : UnityEngine.MonoBehaviour
 
     public virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
-        if (!((UnityEngine.Component) other).gameObject.CompareTag("Player")) return;
+        if (!other.gameObject.CompareTag("Player")) return;
         // The same two seconds go into three counters: tick time, the level's start time and this
         // level's remaining time. Leaving any of them out puts the clock and the level total out
         // of step.
@@ -25,11 +25,11 @@ public class Emerald : UnityEngine.MonoBehaviour
         GlobalVars.BonusesRemaining--;
         EmeraldDingSound.EmeraldDing();
         // The bonus points appear two units above the gem.
-        Points = (UnityEngine.Transform) UnityEngine.Object.Instantiate((UnityEngine.Object) BonusPoints, new UnityEngine.Vector3(((UnityEngine.Component) this).transform.position.x, ((UnityEngine.Component) this).transform.position.y + 2, ((UnityEngine.Component) this).transform.position.z), UnityEngine.Quaternion.identity);
-        PointSpinAway a = (PointSpinAway) ((UnityEngine.Component) Points).GetComponent(typeof(PointSpinAway));
-        ((UnityEngine.Component) Points).transform.Rotate((float) 90, (float) 233, (float) 0);
+        Points = (UnityEngine.Transform) UnityEngine.Object.Instantiate(BonusPoints, new UnityEngine.Vector3(transform.position.x, transform.position.y + 2, transform.position.z), UnityEngine.Quaternion.identity);
+        PointSpinAway a = (PointSpinAway) Points.GetComponent(typeof(PointSpinAway));
+        Points.transform.Rotate(90, 233, 0);
         a.StartCoroutine(a.SpinAway());
         // The gem goes last, after the chime and the spinning points have started.
-        UnityEngine.Object.Destroy((UnityEngine.Object) ((UnityEngine.Component) this).gameObject);
+        UnityEngine.Object.Destroy(gameObject);
     }
 }

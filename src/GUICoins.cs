@@ -812,7 +812,7 @@ public class GUICoins : MonoBehaviour
 	}
 
 	public virtual IEnumerator PulseScoreBG (){
-		yield return new WaitForSeconds ((float)1);
+		yield return new WaitForSeconds (1);
 		audio.PlayOneShot (AwardSound);
 		ScoreBG.gameObject.active = true;
 		yield return new WaitForSeconds (0.5f);
@@ -820,7 +820,7 @@ public class GUICoins : MonoBehaviour
 	}
 
 	public virtual IEnumerator PulseTimeBG (){
-		yield return new WaitForSeconds ((float)1);
+		yield return new WaitForSeconds (1);
 		audio.PlayOneShot (AwardSound);
 		TimeBG.gameObject.active = true;
 		yield return new WaitForSeconds (0.5f);

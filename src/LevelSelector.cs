@@ -15,7 +15,7 @@ public class LevelSelector : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		if ((UnityEngine.Object)test.HitTest(Input.mousePosition) != (UnityEngine.Object)null)
+		if (test.HitTest(Input.mousePosition) != null)
 		{
 			HoveredName = test.HitTest(Input.mousePosition).name;
 		}

@@ -65,7 +65,7 @@ public class LeverSmasher : MonoBehaviour
 		// During the get-ready phase the lever acts without the camera cut.
 		if (!GlobalVars.LevelGetReady)
 		{
-			base.StartCoroutine(this.MoveCamera());
+			StartCoroutine(MoveCamera());
 		}
 		Target.Speed = 0f;
 		audio.Play();
@@ -77,7 +77,7 @@ public class LeverSmasher : MonoBehaviour
 		FlippedOff = false;
 		if (!GlobalVars.LevelGetReady)
 		{
-			base.StartCoroutine(this.MoveCamera());
+			StartCoroutine(MoveCamera());
 		}
 		Target.Speed = SpeedOfTarget;
 		Target.Pause = PauseOfTarget;
@@ -96,9 +96,9 @@ public class LeverSmasher : MonoBehaviour
 		ResetCamera = Cam2.transform.position;
 		Cam2.transform.localPosition = MoveCameraPos;
 		// The bars slide in alongside the 3-second wait, not before it.
-		base.StartCoroutine(this.OpenLetterBox());
+		StartCoroutine(OpenLetterBox());
 		yield return new WaitForSeconds(3);
-		base.StartCoroutine(this.CloseLetterBox());
+		StartCoroutine(CloseLetterBox());
 		Cam2.transform.position = ResetCamera;
 		GlobalVars.ButtonOverhead = false;
 	}

@@ -69,7 +69,7 @@ public class MapScreen : MonoBehaviour
 		if (Input.GetMouseButtonDown(0) && pop == "GUI-iOS-MapArrowRightFrost" && !ButtonPressed)
 		{
 			ButtonPressed = true;
-			base.StartCoroutine(this.SlideLoadSign());
+			StartCoroutine(SlideLoadSign());
 		}
 	}
 

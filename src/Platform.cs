@@ -118,7 +118,7 @@ public class Platform : MonoBehaviour
 			return;
 		}
 		audio.volume = 1f;
-		base.StartCoroutine(this.MovePlatform());
+		StartCoroutine(MovePlatform());
 	}
 
 	public virtual void Main()

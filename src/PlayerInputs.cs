@@ -67,7 +67,7 @@ public class PlayerInputs : MonoBehaviour
 	public virtual void Start()
 	{
 		rigidbody.drag = 0.25f;
-		base.StartCoroutine(this.Blink());
+		StartCoroutine(Blink());
 		// -1 is SleepTimeout.NeverSleep, which keeps the screen on while the player steers by
 		// tilt.
 		Screen.sleepTimeout = -1;
@@ -81,7 +81,7 @@ public class PlayerInputs : MonoBehaviour
 		GlobalVars.DiamondsRemaining[GlobalVars.CurrentLevel] = 0;
 		int num = 0;
 		GameObject[] gameObjectsWithTag = GameObject.FindGameObjectsWithTag("Diamond");
-		int num2 = ((Array)gameObjectsWithTag).Length;
+		int num2 = gameObjectsWithTag.Length;
 		while (num < num2)
 		{
 			GlobalVars.DiamondsRemaining[GlobalVars.CurrentLevel]++;
@@ -90,7 +90,7 @@ public class PlayerInputs : MonoBehaviour
 		GlobalVars.BonusesRemaining = 0;
 		int num3 = 0;
 		GameObject[] gameObjectsWithTag2 = GameObject.FindGameObjectsWithTag("Bonus");
-		int num4 = ((Array)gameObjectsWithTag2).Length;
+		int num4 = gameObjectsWithTag2.Length;
 		while (num3 < num4)
 		{
 			GlobalVars.BonusesRemaining++;
@@ -130,7 +130,7 @@ public class PlayerInputs : MonoBehaviour
 		CachedBody.velocity = Vector3.zero;
 		CachedBody.angularVelocity = Vector3.zero;
 		// The start position comes from GlobalVars, but y is then replaced by StartY.
-		CachedTransform.position = new Vector3((float)GlobalVars.PlayerStartX, (float)GlobalVars.PlayerStartY, (float)GlobalVars.PlayerStartZ);
+		CachedTransform.position = new Vector3(GlobalVars.PlayerStartX, GlobalVars.PlayerStartY, GlobalVars.PlayerStartZ);
 		Vector3 position = CachedTransform.position;
 		position.y = StartY;
 		CachedTransform.position = position;

@@ -47,6 +47,6 @@ public class PointSpinAway : MonoBehaviour
          }
       }
       
-      Destroy (this.gameObject);
+      Destroy (gameObject);
    }
 }

@@ -19,6 +19,6 @@ public class Ripple : MonoBehaviour
    IEnumerator KillClone()
       {
       yield return new WaitForSeconds(1.5f);
-      Destroy (this.gameObject);
+      Destroy (gameObject);
       }
 }

@@ -44,6 +44,6 @@ public class SpinGUIDiamonds : MonoBehaviour
          }
       }
       
-      Destroy (this.gameObject);
+      Destroy (gameObject);
    }
 }

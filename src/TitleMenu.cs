@@ -186,7 +186,7 @@ public class TitleMenu : MonoBehaviour
 			{
 				Debug.Log("Authentication successful");
 				string text = "";
-				text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Username: ", Social.localUser.userName), "\nUser ID: "), Social.localUser.id), "\nIsUnderage: "), (object) Social.localUser.underage);
+				text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Username: ", Social.localUser.userName), "\nUser ID: "), Social.localUser.id), "\nIsUnderage: "), Social.localUser.underage);
 				Debug.Log(text);
 			}
 			else

@@ -59,7 +59,7 @@ public class UnstableBlock : MonoBehaviour
 		yield return new WaitForSeconds(4);
 		
 		// Self destruct
-		Destroy(this.gameObject);
+		Destroy(gameObject);
 		
 	}
 	
