@@ -24,8 +24,7 @@ public class Elevator : MonoBehaviour {
 	}
 	
 	public IEnumerator  MoveElevator () {
-		bool bok = true;
-		if(flipper == bok) {
+		if(flipper) {
 			// ElevatorSpeed is in units per second through deltaTime.
 			Vector3 position = CachedTransform.position;
 			position.y += ElevatorSpeed * Time.deltaTime;

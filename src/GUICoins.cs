@@ -284,7 +284,6 @@ public class GUICoins : MonoBehaviour
 	/// stores 4.
 	/// </summary>
 	public virtual void  TallyCoins (){
-		bool iSwipe = true;
 		// ScoreModifier 1, 2 and 3 match the Easy, Normal and Expert coin texts.
 		if (GlobalVars.ScoreModifier == 1 && Coin1 == 0) {
 			StopAt1 = true;
@@ -298,11 +297,11 @@ public class GUICoins : MonoBehaviour
 			StopAt3 = true;
 			CoinCount++;
 		}
-		if (GlobalVars.UseSwipe == iSwipe && Coin4 == 0) {
+		if (GlobalVars.UseSwipe && Coin4 == 0) {
 			StopAt4 = true;
 			CoinCount++;
 		}
-		if (GlobalVars.UseTilt == iSwipe && Coin5 == 0) {
+		if (GlobalVars.UseTilt && Coin5 == 0) {
 			StopAt5 = true;
 			CoinCount++;
 		}
@@ -437,8 +436,7 @@ public class GUICoins : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator LoadHome (){
 		audio.PlayOneShot (Ding);
-		int S = default(int);
-		S = 0;
+		int S = 0;
 		while (S <= 19) {
 			Vector3 position = LoadingSign.transform.position;
 			position.y -= 0.05f;
@@ -455,8 +453,7 @@ public class GUICoins : MonoBehaviour
 
 	public virtual IEnumerator LoadNext (){
 		audio.PlayOneShot (Ding);
-		int s = default(int);
-		s = 0;
+		int s = 0;
 		while (s <= 19) {
 			Vector3 position = LoadingSign.transform.position;
 			position.y -= 0.05f;
@@ -895,8 +892,7 @@ public class GUICoins : MonoBehaviour
 				SavedBestTime = SavedBestTime - 360;
 			}
 					
-			var Seconds = default(int);
-			Seconds = (int)SavedBestTime;
+			var Seconds = (int)SavedBestTime;
 			
 			if(Seconds < 10 || Seconds == 0){
 				display = "0" + Seconds;

@@ -339,10 +339,9 @@ public partial class GUIPauseButton : MonoBehaviour
 			if (PlayerPrefs.GetInt("Island1Status") == 2) MapButton.gameObject.active = true;
 			StartCoroutine(Pause());
 		}
-		bool r = true;
 		// Resuming needs both GamePaused and Toggle set, so a press on the pressed button before
 		// pausing has finished does nothing.
-		if ((((Input.GetMouseButtonDown(0) && (n == "GUI-PauseButtonPressed")) && ((GlobalVars.GamePaused == r) && (Toggle == r)))))
+		if ((((Input.GetMouseButtonDown(0) && (n == "GUI-PauseButtonPressed")) && (GlobalVars.GamePaused && Toggle))))
 		{
 			UnPause();
 			HomeButton.gameObject.active = false;

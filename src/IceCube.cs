@@ -44,26 +44,16 @@ public IEnumerator Melt (){
 		// Shrinks by 0.1 every 0.1 s; the loop ends only once the height goes below zero, so the
 		// final scale is slightly negative.
 		while (CachedTransform.localScale.y >=0) {
-			float y;
-			y =CachedTransform.localScale.y-0.1f;
-			Vector3 scale;
-			scale =CachedTransform.localScale;
-			float newY;
-			newY =y;
-			scale.y=newY;
+			Vector3 scale =CachedTransform.localScale;
+			scale.y-=0.1f;
 			CachedTransform.localScale =scale;
 			yield return new WaitForSeconds (0.1f);
 			
 		}
 		if (ShowRipple) UnityEngine.Object.Instantiate(ripple , new Vector3(OrgPosX,  0.01f, OrgPosZ), Quaternion.identity);
-		int y2;
 		// Moves the cube to y = -3, out of play, until it refreezes.
-		y2 =-3;
-		Vector3 position;
-		position =CachedTransform.position;
-		float sunkY;
-		sunkY =y2;
-		position.y=sunkY;
+		Vector3 position =CachedTransform.position;
+		position.y=-3;
 		CachedTransform.position =position;
 		yield return new WaitForSeconds (SecsBeforeRefreeze);
 		StartCoroutine_Auto(Refreeze(OrgPosY));
@@ -76,23 +66,15 @@ public IEnumerator Melt (){
 /// y is passed boxed and unboxed as a float, so it must hold a float.
 /// </summary>
 public IEnumerator Refreeze (object y){
-	Vector3 position;
-	position =CachedTransform.position;
-	float newY;
-	newY =RuntimeServices.UnboxSingle(y);
-	position.y=newY;
+	Vector3 position =CachedTransform.position;
+	position.y=RuntimeServices.UnboxSingle(y);
 	CachedTransform.position =position;
 	renderer.material.mainTexture =IceCubeTexture;
 	// Grows in steps of 0.1 until it reaches 1; float steps can finish just above 1, which would
 	// make the exact ==1 check in Melt fail.
 	while (transform.localScale.y <1) {
-		float y2;
-		y2 =CachedTransform.localScale.y+0.1f;
-		Vector3 scale;
-		scale =CachedTransform.localScale;
-		float scaleY;
-		scaleY =y2;
-		scale.y=scaleY;
+		Vector3 scale =CachedTransform.localScale;
+		scale.y+=0.1f;
 		CachedTransform.localScale =scale;
 		
 		yield return new WaitForSeconds (0.1f);
