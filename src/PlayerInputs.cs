@@ -74,27 +74,19 @@ public class PlayerInputs : MonoBehaviour
 		AudioListener.volume = 1f;
 		// Circumference is 2πr, with r taken from the collider's x extent: r = 0.5 gives about
 		// 3.14.
-		circ = 6.2831855f * collider.bounds.extents.x;
+		circ = 2 * Mathf.PI * collider.bounds.extents.x;
 		previousPosition = CachedTransform.position;
 		// The count is reset before counting, so it always equals the number of objects tagged
 		// Diamond in the scene.
 		GlobalVars.DiamondsRemaining[GlobalVars.CurrentLevel] = 0;
-		int num = 0;
-		GameObject[] gameObjectsWithTag = GameObject.FindGameObjectsWithTag("Diamond");
-		int num2 = gameObjectsWithTag.Length;
-		while (num < num2)
+		foreach (GameObject diamond in GameObject.FindGameObjectsWithTag("Diamond"))
 		{
 			GlobalVars.DiamondsRemaining[GlobalVars.CurrentLevel]++;
-			num++;
 		}
 		GlobalVars.BonusesRemaining = 0;
-		int num3 = 0;
-		GameObject[] gameObjectsWithTag2 = GameObject.FindGameObjectsWithTag("Bonus");
-		int num4 = gameObjectsWithTag2.Length;
-		while (num3 < num4)
+		foreach (GameObject bonus in GameObject.FindGameObjectsWithTag("Bonus"))
 		{
 			GlobalVars.BonusesRemaining++;
-			num3++;
 		}
 		GlobalVars.Drowned = false;
 		GlobalVars.LevelSuccess = false;

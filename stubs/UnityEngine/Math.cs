@@ -75,6 +75,7 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
+		public const float PI = (float)Math.PI;
 		public static float Abs(float f) => Math.Abs(f);
 		public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
 	}
