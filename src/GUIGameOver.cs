@@ -87,9 +87,9 @@ public class GUIGameOver : MonoBehaviour
 
     private string n;
 
-    private int temp;
+    private int DiamondsToTally;
 
-    private int temp2;
+    private int EmeraldsToTally;
 
     private bool Hidden = true;
 
@@ -327,16 +327,16 @@ public class GUIGameOver : MonoBehaviour
     public virtual IEnumerator TallyScores()
     {
         // The level's diamond count is copied, zeroed, then counted back up one at a time, so the
-        // label climbs from 0 and ends on the original count. With temp = 3, DiamondValue = 10 and
-        // ScoreModifier = 2, PlayerScore grows by 60 over about 0.3 seconds. With temp = 0 the
-        // loop is skipped and the label is left as set in Main.
-        temp = GlobalVars.DiamondsCollectedThisLevel;
+        // label climbs from 0 and ends on the original count. With DiamondsToTally = 3,
+        // DiamondValue = 10 and ScoreModifier = 2, PlayerScore grows by 60 over about 0.3 seconds.
+        // With DiamondsToTally = 0 the loop is skipped and the label is left as set in Main.
+        DiamondsToTally = GlobalVars.DiamondsCollectedThisLevel;
         GlobalVars.DiamondsCollectedThisLevel = 0;
         StartCoroutine_Auto(SlideUp(DiamondsSign));
         yield return new WaitForSeconds(1);
         // One pulse starts every 0.1 seconds and each pulse lasts 0.05 seconds, so pulses on the
         // same icon do not overlap and its scale always returns to where it started.
-        for (i9 = 1; i9 <= temp; i9++)
+        for (i9 = 1; i9 <= DiamondsToTally; i9++)
         {
             StartCoroutine_Auto(Pulse(DiamondIcon));
             GlobalVars.PlayerScore += GlobalVars.DiamondValue * GlobalVars.ScoreModifier;
@@ -349,11 +349,11 @@ public class GUIGameOver : MonoBehaviour
 
         // Bonus gems use the same copy, zero and recount pattern as diamonds, but are added with
         // EmeraldValue times the score modifier.
-        temp2 = GlobalVars.EmeraldsCollectedThisLevel;
+        EmeraldsToTally = GlobalVars.EmeraldsCollectedThisLevel;
         GlobalVars.EmeraldsCollectedThisLevel = 0;
         StartCoroutine_Auto(SlideUp(BonusesSign));
         yield return new WaitForSeconds(1);
-        for (i10 = 1; i10 <= temp2; i10++)
+        for (i10 = 1; i10 <= EmeraldsToTally; i10++)
         {
             StartCoroutine_Auto(Pulse(BonusesIcon));
             GlobalVars.PlayerScore += GlobalVars.EmeraldValue * GlobalVars.ScoreModifier;

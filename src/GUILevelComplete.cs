@@ -57,9 +57,9 @@ public class GUILevelComplete : MonoBehaviour {
 	private int i10  ;
 	private string n  ;
 		
-	private int temp  ;
-	private int temp2  ;
-	private int temp3  ;
+	private int DiamondsToTally  ;
+	private int EmeraldsToTally  ;
+	private int SecondsToTally  ;
 
 	private bool Hidden = true;
 	private int LevelReached  ;     
@@ -358,13 +358,13 @@ public class GUILevelComplete : MonoBehaviour {
 		// The count is copied and zeroed so the loop can rebuild it one diamond at a time for the
 		// on-screen running count. If the coroutine is stopped midway, the global is left holding
 		// only the part tallied so far.
-		temp = GlobalVars.DiamondsCollectedThisLevel;
+		DiamondsToTally = GlobalVars.DiamondsCollectedThisLevel;
 		GlobalVars.DiamondsCollectedThisLevel = 0;
 		
 		StartCoroutine(SlideUp(DiamondsSign));
 		yield return new WaitForSeconds(0.5f);
 		
-		for(i8 = 1; i8 <= temp; i8++){
+		for(i8 = 1; i8 <= DiamondsToTally; i8++){
 			yield return StartCoroutine(Pulse(DiamondIcon));
 			
 			GlobalVars.PlayerScore += GlobalVars.DiamondValue * GlobalVars.ScoreModifier;
@@ -376,13 +376,13 @@ public class GUILevelComplete : MonoBehaviour {
 			yield return new WaitForSeconds(0.1f);	
 		}
 		
-		temp2 = GlobalVars.EmeraldsCollectedThisLevel;
+		EmeraldsToTally = GlobalVars.EmeraldsCollectedThisLevel;
 		GlobalVars.EmeraldsCollectedThisLevel = 0;
 		
 		StartCoroutine(SlideUp(BonusesSign));	
 		yield return new WaitForSeconds(1);
 		
-		for(i9 = 1; i9 <= temp2; i9++){
+		for(i9 = 1; i9 <= EmeraldsToTally; i9++){
 			yield return StartCoroutine(Pulse(BonusesIcon));
 			
 			GlobalVars.PlayerScore += GlobalVars.EmeraldValue * GlobalVars.ScoreModifier;
@@ -394,7 +394,7 @@ public class GUILevelComplete : MonoBehaviour {
 			yield return new WaitForSeconds(0.1f);	
 		}
 		
-		temp3 = GlobalVars.TimeRemainingThisLevel[GlobalVars.CurrentLevel];
+		SecondsToTally = GlobalVars.TimeRemainingThisLevel[GlobalVars.CurrentLevel];
 		
 		StartCoroutine(SlideUp(TimeSign));
 		yield return new WaitForSeconds(0.5f);
@@ -404,7 +404,7 @@ public class GUILevelComplete : MonoBehaviour {
 		if(GlobalVars.TimeModifier != 3){ //if not easy difficulty
 			// Each step waits only for the 0.05 s pulse, so the clock counts down faster than the
 			// diamond and bonus tallies, which wait another 0.1 s.
-			for(i10 = 1; i10 <= temp3; i10++){
+			for(i10 = 1; i10 <= SecondsToTally; i10++){
 				yield return StartCoroutine(Pulse(TimeIcon));
 				
 				GlobalVars.PlayerScore += GlobalVars.ClockBonus * GlobalVars.ScoreModifier;

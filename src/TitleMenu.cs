@@ -63,7 +63,7 @@ public class TitleMenu : MonoBehaviour
 	private string n;
 	private int i;
 	private int i6;
-	private float temp;
+	private float CamStart;
 	private GUILayer test;
 	private string CurrentState;
 
@@ -689,10 +689,10 @@ public class TitleMenu : MonoBehaviour
 		LogoInSpace.gameObject.active = false;
 		HelpButton.gameObject.active = false;
 		GameObject Cam = GameObject.FindWithTag("MainCamera");
-		// temp is a field shared by all the camera coroutines. Running two at once makes each
+		// CamStart is a field shared by all the camera coroutines. Running two at once makes each
 		// overwrite the other's start value.
-		temp = Cam.transform.position.z;
-		while (Cam.transform.position.z >= temp - 10)
+		CamStart = Cam.transform.position.z;
+		while (Cam.transform.position.z >= CamStart - 10)
 		{
 			Vector3 vector = Cam.transform.position;
 			vector.z -= 1.6f;
@@ -721,8 +721,8 @@ public class TitleMenu : MonoBehaviour
 			yield return typeof(WaitForEndOfFrame);
 		}
 		GameObject Cam = GameObject.FindWithTag("MainCamera");
-		temp = Cam.transform.position.z;
-		while (Cam.transform.position.z >= temp - 10)
+		CamStart = Cam.transform.position.z;
+		while (Cam.transform.position.z >= CamStart - 10)
 		{
 			Vector3 vector2 = Cam.transform.position;
 			vector2.z -= 1.6f;
@@ -742,8 +742,8 @@ public class TitleMenu : MonoBehaviour
 		GameObject Cam = GameObject.FindWithTag("MainCamera");
 		// The stop test uses x. Seven steps of 1.6 (11.2) carry it past start - 10, undoing one
 		// MoveCamera.
-		temp = Cam.transform.position.x;
-		while (Cam.transform.position.x >= temp - 10)
+		CamStart = Cam.transform.position.x;
+		while (Cam.transform.position.x >= CamStart - 10)
 		{
 			Vector3 vector = Cam.transform.position;
 			vector.z += 1.6f;
@@ -780,7 +780,7 @@ public class TitleMenu : MonoBehaviour
 				PlayBamboo();
 				PreviousButton.guiTexture.texture = PreviousButtonPressed;
 				// The camera finishes reversing before PreviousHome runs, so both reverse moves do
-				// not share temp.
+				// not share CamStart.
 				yield return StartCoroutine(MoveCameraReverse());
 				StartCoroutine_Auto(PreviousHome());
 				ChangedToNew = false;
