@@ -17,10 +17,7 @@ public class Diamond : MonoBehaviour {
 		GlobalVars.DiamondsCollectedThisLevel++;
 		Ding.PlayDing();
 		
-		float x = transform.position.x;
-		float y = transform.position.y + 1;
-		float z = transform.position.z;
-		Clone = (Transform) Instantiate(Sprinkle, new Vector3(x, y, z), Quaternion.identity);
+		Clone = (Transform) Instantiate(Sprinkle, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.identity);
 		DiamondParticles d = (DiamondParticles) Clone.GetComponent(typeof(DiamondParticles));
 		// The coroutine is started on the particle clone, so destroying this diamond does not stop
 		// it.
@@ -29,10 +26,7 @@ public class Diamond : MonoBehaviour {
 		// PlayDing has already decremented, so the last diamond of a level spawns no points
 		// marker.
 		if(GlobalVars.DiamondsRemainingThisLevel[GlobalVars.CurrentLevel] != 0) {
-			float x2 = transform.position.x;
-			float y2 = transform.position.y + 5;
-			float z2 = transform.position.z;
-			Points = (Transform) Instantiate(SpinGUI, new Vector3(x2, y2, z2), Quaternion.identity);
+			Points = (Transform) Instantiate(SpinGUI, new Vector3(transform.position.x, transform.position.y + 5, transform.position.z), Quaternion.identity);
 			SpinGUIDiamonds sgd = (SpinGUIDiamonds) Points.GetComponent(typeof(SpinGUIDiamonds));
 			sgd.TextureSwap();
 			Points.transform.Rotate(90, 233, 0);

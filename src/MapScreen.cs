@@ -8,7 +8,7 @@ public class MapScreen : MonoBehaviour
 	private int LevelReached;
 	private GUILayer test;
 	private bool ButtonPressed;
-	private string pop;
+	private string hoveredName;
 
 	public Transform LoadingSign;
 	public Transform InstructionsSign;
@@ -56,17 +56,17 @@ public class MapScreen : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// pop is the element under the pointer, or empty over empty space. ButtonPressed stops a
-		// second press from starting another load.
+		// hoveredName is the element under the pointer, or empty over empty space. ButtonPressed
+		// stops a second press from starting another load.
 		if (test.HitTest(Input.mousePosition) != null)
 		{
-			pop = test.HitTest(Input.mousePosition).name;
+			hoveredName = test.HitTest(Input.mousePosition).name;
 		}
 		else
 		{
-			pop = string.Empty;
+			hoveredName = string.Empty;
 		}
-		if (Input.GetMouseButtonDown(0) && pop == "GUI-iOS-MapArrowRightFrost" && !ButtonPressed)
+		if (Input.GetMouseButtonDown(0) && hoveredName == "GUI-iOS-MapArrowRightFrost" && !ButtonPressed)
 		{
 			ButtonPressed = true;
 			StartCoroutine(SlideLoadSign());
