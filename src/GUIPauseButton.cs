@@ -95,9 +95,9 @@ public partial class GUIPauseButton : MonoBehaviour
 
 	public virtual void Start ()
 	{
-		var reference = transform.position;
-		reference.y = 0;
-		transform.position = reference;
+		var position = transform.position;
+		position.y = 0;
+		transform.position = position;
 		PauseText.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.0f);
 		PauseButtonPressed.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.0f);
 		PauseButton.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.0f);
@@ -124,16 +124,16 @@ public partial class GUIPauseButton : MonoBehaviour
 		if (target==PauseButton)
 		{
 			PauseButton.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-			var reference3 = PauseButton.position;
-			reference3.x = 0;
-			PauseButton.position = reference3;
+			var position = PauseButton.position;
+			position.x = 0;
+			PauseButton.position = position;
 		}
 		else
 		{
 			PauseButtonPressed.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-			var reference5 = PauseButtonPressed.position;
-			reference5.x = 0;
-			PauseButtonPressed.position = reference5;
+			var position = PauseButtonPressed.position;
+			position.x = 0;
+			PauseButtonPressed.position = position;
 		}
 	}
 	
@@ -198,9 +198,9 @@ public partial class GUIPauseButton : MonoBehaviour
 		if (GlobalVars.UseJoy) JoyStick.gameObject.SetActiveRecursively(true);
 		PauseTarget.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.0f);
 		GameObject Cam = GameObject.FindWithTag("MainCamera");
-		var reference7 = PauseButtonPressed.position;
-		reference7.x = -1;
-		PauseButtonPressed.position = reference7;
+		var position = PauseButtonPressed.position;
+		position.x = -1;
+		PauseButtonPressed.position = position;
 		Toggle = false;
 		PauseButtonPressed.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.0f);
 		StartCoroutine(ShowToggle(PauseButton));
@@ -210,9 +210,9 @@ public partial class GUIPauseButton : MonoBehaviour
 		CameraScript = (Countdown)Cam.GetComponent(typeof(Countdown));
 		// The saved position is restored, then the height is replaced by Countdown's CameraStartY.
 		Cam.transform.position = ResetCamera;
-		var reference9 = Cam.transform.position;
-		reference9.y = CameraScript.CameraStartY;
-		Cam.transform.position = reference9;
+		position = Cam.transform.position;
+		position.y = CameraScript.CameraStartY;
+		Cam.transform.position = position;
 		AudioListener.volume = 1;
 		PlayerBall.Appear();
 		PlayerBall.rigidbody.velocity = Vel;
@@ -244,9 +244,9 @@ public partial class GUIPauseButton : MonoBehaviour
 		// takes about 21 frames before the scene loads.
 		while (LoadingSign.transform.position.y >= 0)
 		{
-			var reference11 = LoadingSign.transform.position;
-			reference11.y -= 0.05f;
-			LoadingSign.transform.position = reference11;
+			var position = LoadingSign.transform.position;
+			position.y -= 0.05f;
+			LoadingSign.transform.position = position;
 			yield return typeof(WaitForEndOfFrame);
 		}
 		Application.LoadLevel("MapScene");
@@ -260,9 +260,9 @@ public partial class GUIPauseButton : MonoBehaviour
 		LoadingSign.gameObject.SetActiveRecursively(true);
 		while (LoadingSign.transform.position.y >= 0)
 		{
-			var reference13 = LoadingSign.transform.position;
-			reference13.y -= 0.05f;
-			LoadingSign.transform.position = reference13;
+			var position = LoadingSign.transform.position;
+			position.y -= 0.05f;
+			LoadingSign.transform.position = position;
 			yield return typeof(WaitForEndOfFrame);
 		}
 		Application.LoadLevel("GameStart");
@@ -304,12 +304,12 @@ public partial class GUIPauseButton : MonoBehaviour
 		// Keeps the pause marker over the ball on screen. A viewport point runs from 0 to 1, for
 		// example (0.5, 0.5) at screen centre, which matches GUI texture positions.
 		TwoDCoordinates = Camera.main.WorldToViewportPoint(PlayerSphere.position);
-		var reference15 = PauseTarget.transform.position;
-		reference15.y = TwoDCoordinates.y;
-		PauseTarget.transform.position = reference15;
-		var reference17 = PauseTarget.transform.position;
-		reference17.x = TwoDCoordinates.x;
-		PauseTarget.transform.position = reference17;
+		var position = PauseTarget.transform.position;
+		position.y = TwoDCoordinates.y;
+		PauseTarget.transform.position = position;
+		position = PauseTarget.transform.position;
+		position.x = TwoDCoordinates.x;
+		PauseTarget.transform.position = position;
 		// Once the level has ended, is getting ready, or the player has died, no pause menu button
 		// responds. The marker still follows the ball.
 		if (((GlobalVars.TimeUp || GlobalVars.LevelGetReady) || GlobalVars.LevelSuccess) || GlobalVars.GameOver || GlobalVars.PlayerDeath)
@@ -327,9 +327,9 @@ public partial class GUIPauseButton : MonoBehaviour
 			PauseButton.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.0f);
 			// An x of -1 moves the button off screen. ShowToggle brings the other button back to x
 			// = 0 after 0.2 s.
-			var reference19 = PauseButton.position;
-			reference19.x = -1;
-			PauseButton.position = reference19;
+			position = PauseButton.position;
+			position.x = -1;
+			PauseButton.position = position;
 			Toggle = true;
 			StartCoroutine(ShowToggle(PauseButtonPressed));
 			HomeButton.gameObject.active = true;
