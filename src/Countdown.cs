@@ -237,9 +237,9 @@ public class Countdown : MonoBehaviour
 			check = GlobalVars.TimeRemainingThisLevel[GlobalVars.CurrentLevel];
 			if (!GlobalVars.GamePaused)
 			{
-				if (((MonoBehaviour)HurryUp).gameObject.active && check > 10)
+				if (HurryUp.gameObject.active && check > 10)
 				{
-					((MonoBehaviour)HurryUp).gameObject.SetActiveRecursively(false);
+					HurryUp.gameObject.SetActiveRecursively(false);
 				}
 				// In the last ten seconds the alarm sounds every tick. The hurry-up sign shows at
 				// 10 and starts fading at 9.
@@ -247,7 +247,7 @@ public class Countdown : MonoBehaviour
 				{
 					if (check == 10 && !GlobalVars.LevelSuccess)
 					{
-						((MonoBehaviour)HurryUp).gameObject.SetActiveRecursively(true);
+						HurryUp.gameObject.SetActiveRecursively(true);
 						((MonoBehaviour)HurryUp).StartCoroutine(HurryUp.FadeIn());
 					}
 					if (check == 9)

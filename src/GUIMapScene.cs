@@ -478,7 +478,7 @@ public class GUIMapScene : MonoBehaviour {
 		if(!audio.isPlaying) audio.PlayOneShot(PageRustle);
 		// Only the "Jungle" and "Ice" choices move anything here. Any other value just clears
 		// MapMoving and ButtonClicked.
-		if(System.Object.Equals(Choice, "Jungle")){
+		if(Choice == "Jungle"){
 			// Jungle slides in together with ice; fire is not moved because it already sits off
 			// screen to the right.
 			while(MapJungle.transform.position.x < 0.45f){
@@ -497,7 +497,7 @@ public class GUIMapScene : MonoBehaviour {
 			Water.renderer.material = OceanMat;
 			
 		}
-		if(System.Object.Equals(Choice, "Ice")){
+		if(Choice == "Ice"){
 			// Sliding right to ice moves ice and fire together, leaving jungle off to the left.
 			while(MapIce.transform.position.x < 0.45f){
 				Vector3 icePosition = MapIce.transform.position;
@@ -524,7 +524,7 @@ public class GUIMapScene : MonoBehaviour {
 	public virtual IEnumerator SlideLeft(System.Object Choice){
 		MapMoving = true;
 		if(!audio.isPlaying) audio.PlayOneShot(PageRustle);
-		if(System.Object.Equals(Choice, "Ice")){
+		if(Choice == "Ice"){
 			// The loop condition is >= 0.55, the mirror of SlideRight's 0.45 limit. Starting from
 			// 1.5 it steps 1.3, 1.1, 0.9, 0.7, 0.5 and stops near centre.
 			while(MapIce.transform.position.x >= 0.55f){
@@ -542,7 +542,7 @@ public class GUIMapScene : MonoBehaviour {
 			Water.renderer.material = IceMat;
 			CurrentMap = 2;
 		}
-		if(System.Object.Equals(Choice, "Fire")){
+		if(Choice == "Fire"){
 			while(MapFire.transform.position.x >= 0.55f){
 				Vector3 icePosition = MapIce.transform.position;
 				icePosition.x = MapIce.transform.position.x - 0.2f;
@@ -1030,39 +1030,39 @@ public class GUIMapScene : MonoBehaviour {
 		// n matches level n, which is the 1-based number of the island before it, so returning
 		// from level n reveals island n+1. Every other pulsed island switches to the unlocked icon
 		// at once.
-		if(System.Object.Equals(PulsePosition, "1_0"))if(GlobalVars.CurrentLevel == 0) {yield return new WaitForSeconds(1);Icon1_0.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon1_0.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "1_1"))if(GlobalVars.CurrentLevel == 1) {yield return new WaitForSeconds(1);Icon1_1.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon1_1.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "1_2"))if(GlobalVars.CurrentLevel == 2) {yield return new WaitForSeconds(1);Icon1_2.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon1_2.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "1_3"))if(GlobalVars.CurrentLevel == 3) {yield return new WaitForSeconds(1);Icon1_3.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon1_3.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "1_4"))if(GlobalVars.CurrentLevel == 4) {yield return new WaitForSeconds(1);Icon1_4.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon1_4.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "1_5"))if(GlobalVars.CurrentLevel == 5) {yield return new WaitForSeconds(1);Icon1_5.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon1_5.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "1_6"))if(GlobalVars.CurrentLevel == 6) {yield return new WaitForSeconds(1);Icon1_6.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon1_6.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "1_7"))if(GlobalVars.CurrentLevel == 7) {yield return new WaitForSeconds(1);Icon1_7.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon1_7.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "1_8"))if(GlobalVars.CurrentLevel == 8) {yield return new WaitForSeconds(1);Icon1_8.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon1_8.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "1_9"))if(GlobalVars.CurrentLevel == 9) {yield return new WaitForSeconds(1);Icon1_9.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon1_9.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "1_0")if(GlobalVars.CurrentLevel == 0) {yield return new WaitForSeconds(1);Icon1_0.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon1_0.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "1_1")if(GlobalVars.CurrentLevel == 1) {yield return new WaitForSeconds(1);Icon1_1.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon1_1.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "1_2")if(GlobalVars.CurrentLevel == 2) {yield return new WaitForSeconds(1);Icon1_2.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon1_2.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "1_3")if(GlobalVars.CurrentLevel == 3) {yield return new WaitForSeconds(1);Icon1_3.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon1_3.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "1_4")if(GlobalVars.CurrentLevel == 4) {yield return new WaitForSeconds(1);Icon1_4.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon1_4.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "1_5")if(GlobalVars.CurrentLevel == 5) {yield return new WaitForSeconds(1);Icon1_5.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon1_5.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "1_6")if(GlobalVars.CurrentLevel == 6) {yield return new WaitForSeconds(1);Icon1_6.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon1_6.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "1_7")if(GlobalVars.CurrentLevel == 7) {yield return new WaitForSeconds(1);Icon1_7.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon1_7.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "1_8")if(GlobalVars.CurrentLevel == 8) {yield return new WaitForSeconds(1);Icon1_8.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon1_8.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "1_9")if(GlobalVars.CurrentLevel == 9) {yield return new WaitForSeconds(1);Icon1_9.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon1_9.guiTexture.texture = IconUnlocked;
 
 		// Ice index 0 and fire index 0 match levels 10 and 20, the last islands of the maps before.
-		if(System.Object.Equals(PulsePosition, "2_0"))if(GlobalVars.CurrentLevel == 10) {yield return new WaitForSeconds(1);Icon2_0.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_0.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "2_1"))if(GlobalVars.CurrentLevel == 11) {yield return new WaitForSeconds(1);Icon2_1.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_1.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "2_2"))if(GlobalVars.CurrentLevel == 12) {yield return new WaitForSeconds(1);Icon2_2.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_2.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "2_3"))if(GlobalVars.CurrentLevel == 13) {yield return new WaitForSeconds(1);Icon2_3.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_3.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "2_4"))if(GlobalVars.CurrentLevel == 14) {yield return new WaitForSeconds(1);Icon2_4.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_4.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "2_5"))if(GlobalVars.CurrentLevel == 15) {yield return new WaitForSeconds(1);Icon2_5.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_5.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "2_6"))if(GlobalVars.CurrentLevel == 16) {yield return new WaitForSeconds(1);Icon2_6.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_6.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "2_7"))if(GlobalVars.CurrentLevel == 17) {yield return new WaitForSeconds(1);Icon2_7.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_7.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "2_8"))if(GlobalVars.CurrentLevel == 18) {yield return new WaitForSeconds(1);Icon2_8.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_8.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "2_9"))if(GlobalVars.CurrentLevel == 19) {yield return new WaitForSeconds(1);Icon2_9.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_9.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "2_0")if(GlobalVars.CurrentLevel == 10) {yield return new WaitForSeconds(1);Icon2_0.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_0.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "2_1")if(GlobalVars.CurrentLevel == 11) {yield return new WaitForSeconds(1);Icon2_1.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_1.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "2_2")if(GlobalVars.CurrentLevel == 12) {yield return new WaitForSeconds(1);Icon2_2.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_2.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "2_3")if(GlobalVars.CurrentLevel == 13) {yield return new WaitForSeconds(1);Icon2_3.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_3.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "2_4")if(GlobalVars.CurrentLevel == 14) {yield return new WaitForSeconds(1);Icon2_4.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_4.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "2_5")if(GlobalVars.CurrentLevel == 15) {yield return new WaitForSeconds(1);Icon2_5.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_5.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "2_6")if(GlobalVars.CurrentLevel == 16) {yield return new WaitForSeconds(1);Icon2_6.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_6.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "2_7")if(GlobalVars.CurrentLevel == 17) {yield return new WaitForSeconds(1);Icon2_7.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_7.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "2_8")if(GlobalVars.CurrentLevel == 18) {yield return new WaitForSeconds(1);Icon2_8.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_8.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "2_9")if(GlobalVars.CurrentLevel == 19) {yield return new WaitForSeconds(1);Icon2_9.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon2_9.guiTexture.texture = IconUnlocked;
 
-		if(System.Object.Equals(PulsePosition, "3_0"))if(GlobalVars.CurrentLevel == 20) {yield return new WaitForSeconds(1);Icon3_0.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_0.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "3_1"))if(GlobalVars.CurrentLevel == 21) {yield return new WaitForSeconds(1);Icon3_1.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_1.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "3_2"))if(GlobalVars.CurrentLevel == 22) {yield return new WaitForSeconds(1);Icon3_2.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_2.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "3_3"))if(GlobalVars.CurrentLevel == 23) {yield return new WaitForSeconds(1);Icon3_3.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_3.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "3_4"))if(GlobalVars.CurrentLevel == 24) {yield return new WaitForSeconds(1);Icon3_4.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_4.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "3_5"))if(GlobalVars.CurrentLevel == 25) {yield return new WaitForSeconds(1);Icon3_5.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_5.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "3_6"))if(GlobalVars.CurrentLevel == 26) {yield return new WaitForSeconds(1);Icon3_6.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_6.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "3_7"))if(GlobalVars.CurrentLevel == 27) {yield return new WaitForSeconds(1);Icon3_7.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_7.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "3_8"))if(GlobalVars.CurrentLevel == 28) {yield return new WaitForSeconds(1);Icon3_8.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_8.guiTexture.texture = IconUnlocked;
-		if(System.Object.Equals(PulsePosition, "3_9"))if(GlobalVars.CurrentLevel == 29) {yield return new WaitForSeconds(1);Icon3_9.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_9.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "3_0")if(GlobalVars.CurrentLevel == 20) {yield return new WaitForSeconds(1);Icon3_0.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_0.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "3_1")if(GlobalVars.CurrentLevel == 21) {yield return new WaitForSeconds(1);Icon3_1.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_1.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "3_2")if(GlobalVars.CurrentLevel == 22) {yield return new WaitForSeconds(1);Icon3_2.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_2.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "3_3")if(GlobalVars.CurrentLevel == 23) {yield return new WaitForSeconds(1);Icon3_3.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_3.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "3_4")if(GlobalVars.CurrentLevel == 24) {yield return new WaitForSeconds(1);Icon3_4.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_4.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "3_5")if(GlobalVars.CurrentLevel == 25) {yield return new WaitForSeconds(1);Icon3_5.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_5.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "3_6")if(GlobalVars.CurrentLevel == 26) {yield return new WaitForSeconds(1);Icon3_6.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_6.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "3_7")if(GlobalVars.CurrentLevel == 27) {yield return new WaitForSeconds(1);Icon3_7.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_7.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "3_8")if(GlobalVars.CurrentLevel == 28) {yield return new WaitForSeconds(1);Icon3_8.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_8.guiTexture.texture = IconUnlocked;
+		if(PulsePosition == "3_9")if(GlobalVars.CurrentLevel == 29) {yield return new WaitForSeconds(1);Icon3_9.guiTexture.texture = IconUnlocked; audio.PlayOneShot(Unlocked);}else Icon3_9.guiTexture.texture = IconUnlocked;
 
 		// Pulse turns on all four arrows whatever map is shown, including RightArrowIce and the
 		// others that Start hid.
