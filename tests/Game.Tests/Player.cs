@@ -28,7 +28,8 @@ namespace Game.Tests
 			return output;
 		}
 
-		/// <summary>The saved preferences as the last run left them.</summary>
-		public static string Saved { get; private set; }
+		/// <summary>The saved preferences as this thread's last run left them (test classes run in parallel).</summary>
+		public static string Saved { get => saved; private set => saved = value; }
+		[ThreadStatic] static string saved;
 	}
 }
