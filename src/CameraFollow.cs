@@ -14,11 +14,11 @@ public class CameraFollow : MonoBehaviour
 		if (!GlobalVars.LevelGetReady && ! GlobalVars.GamePaused && ! GlobalVars.ButtonOverhead)
 		{
 			var position = transform.position;
-			position.x = player.transform.position.x - (5);
+			position.x = player.transform.position.x - 5;
 			transform.position = position;
 
 			position = transform.position;
-			position.z = player.transform.position.z - (5);
+			position.z = player.transform.position.z - 5;
 			transform.position = position;
 		}
 	}
