@@ -29,7 +29,6 @@ namespace Game.Tests
 		}
 
 		/// <summary>The saved preferences as this thread's last run left them (test classes run in parallel).</summary>
-		public static string Saved { get => saved; private set => saved = value; }
-		[ThreadStatic] static string saved;
+		[field: ThreadStatic] public static string Saved { get; private set; }
 	}
 }
